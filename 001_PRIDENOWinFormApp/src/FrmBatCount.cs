@@ -45,14 +45,14 @@ namespace PRIDENO.WinFormApp
                 //提示给用户
                 CChangeControl.ChangeStatusStripText(sStrip,tstripLbl通讯状态, "正在读取电池循环数...");
                 //发送读取电池循环数至终端
-                //发送读取命令，等待返回状态为ESigleSegment其他状态则继续发，直到次数满了停止
+                //发送读取命令，等待返回状态为数据收到其他状态则继续发，直到次数满了停止
                 int i;
                 // Up to 50 tries 100 ms apart, about 5 seconds, before reporting failure.
                 for (i = 0; i < 50; i++)
                 {
                     SerialHelper.SendData(frmmain.sPortRS232, SerialSendData.serialSendData读出26数据, true);
                     Thread.Sleep(100);
-                    if (CReceiveState.ReceiveState读取26内容 == EReceiveState.ESigleSegment)
+                    if (CReceiveState.ReceiveState读取26内容 == EReceiveState.数据收到)
                     {
                         read26DataFlag = 1;
                         //提示给用户
@@ -92,7 +92,7 @@ namespace PRIDENO.WinFormApp
                     SerialHelper.SendData(frmmain.sPortRS232, strSendData, true);
 
                     Thread.Sleep(100);
-                    if (CReceiveState.ReceiveState写入电池循环数 == EReceiveState.ESigleSegment)
+                    if (CReceiveState.ReceiveState写入电池循环数 == EReceiveState.数据收到)
                     {
                         CChangeControl.EnableBtn(btn确定, true);
                         write26DataFlag = 0;
@@ -130,7 +130,7 @@ namespace PRIDENO.WinFormApp
             if (read26DataFlag == 0 && readParamFlag == 1 && n == 9 && buf[0] == 0xAA && buf[1] == 0x55 && buf[2] == 0x81 && buf[3] == 0x00 && buf[4] == 0x1A && buf[5] == 0x02)
             {
                 // The AutoTest loop polls this field to end its retries.
-                CReceiveState.ReceiveState读取26内容 = EReceiveState.ESigleSegment;    //在别的类中用它来判断终端是否产生响应
+                CReceiveState.ReceiveState读取26内容 = EReceiveState.数据收到;    //在别的类中用它来判断终端是否产生响应
                 //电池循环数是第6，7字节，需换位
                 batcount = Convert.ToInt32(buf[7]) * 256 + Convert.ToInt32(buf[6]);
                 //显示出来
@@ -147,7 +147,7 @@ namespace PRIDENO.WinFormApp
             {
                 // Write success for the 0x86 / 0x1A reply. AutoTest stops resending once it sees
                 // this.
-                CReceiveState.ReceiveState写入电池循环数 = EReceiveState.ESigleSegment;    //在别的类中用它来判断终端是否产生响应
+                CReceiveState.ReceiveState写入电池循环数 = EReceiveState.数据收到;    //在别的类中用它来判断终端是否产生响应
                 write26DataFlag = 1;
             }
         }
@@ -157,8 +157,8 @@ namespace PRIDENO.WinFormApp
            
             // Both states are reset before the port opens, so a result left from an earlier dialog
             // cannot count as a reply.
-            CReceiveState.ReceiveState读取26内容 = EReceiveState.EFail;     //置位
-            CReceiveState.ReceiveState写入序列号 = EReceiveState.EFail;     //置位
+            CReceiveState.ReceiveState读取26内容 = EReceiveState.数据未收到;     //置位
+            CReceiveState.ReceiveState写入序列号 = EReceiveState.数据未收到;     //置位
 
             string strChangPortName1 = IniFileHelper.ReadValue("SerialPortInfo", "串口1", FrmSerialPortSet.inifilePath);
             string strChangPortName2 = IniFileHelper.ReadValue("SerialPortInfo", "波特率1", FrmSerialPortSet.inifilePath);
@@ -201,7 +201,7 @@ namespace PRIDENO.WinFormApp
         {
             // The write state is reset before each attempt so the loop waits for a fresh
             // acknowledgement.
-            CReceiveState.ReceiveState写入电池循环数 = EReceiveState.EFail;     //置位
+            CReceiveState.ReceiveState写入电池循环数 = EReceiveState.数据未收到;     //置位
             if (String.IsNullOrEmpty(txtBatCount.Text))
             {
                 CChangeControl.Msgbox("请输入电池循环数！");

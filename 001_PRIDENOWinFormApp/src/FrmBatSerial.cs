@@ -46,8 +46,8 @@ namespace PRIDENO.WinFormApp
         {
             // Both states are reset before the port opens so a result left over from an earlier
             // session cannot end the loops early.
-            CReceiveState.ReceiveState读取24内容 = EReceiveState.未接收;
-            CReceiveState.ReceiveState写入序列号 = EReceiveState.未接收;
+            CReceiveState.ReceiveState读取24内容 = EReceiveState.数据未收到;
+            CReceiveState.ReceiveState写入序列号 = EReceiveState.数据未收到;
 
             string strPortName = IniFileHelper.ReadValue("SerialPortInfo", "串口1", FrmSerialPortSet.inifilePath);
             string strBaudRate = IniFileHelper.ReadValue("SerialPortInfo", "波特率1", FrmSerialPortSet.inifilePath);
@@ -96,7 +96,7 @@ namespace PRIDENO.WinFormApp
                 {
                     SerialHelper.SendData(frmmain.sPortRS232, SerialSendData.serialSendData读出24数据, true);
                     Thread.Sleep(100);
-                    if (CReceiveState.ReceiveState读取24内容 == EReceiveState.接收正确)
+                    if (CReceiveState.ReceiveState读取24内容 == EReceiveState.数据收到)
                     {
                         read24DataFlag = 1;
                         CChangeControl.ChangeStatusStripText(sStrip, tstripLbl通讯状态, "原电池序列号读取成功！");
@@ -123,7 +123,7 @@ namespace PRIDENO.WinFormApp
                 {
                     SerialHelper.SendData(frmmain.sPortRS232, strSendSerialData, true);
                     Thread.Sleep(100);
-                    if (CReceiveState.ReceiveState写入序列号 == EReceiveState.接收正确)
+                    if (CReceiveState.ReceiveState写入序列号 == EReceiveState.数据收到)
                     {
                         CChangeControl.EnableBtn(btn确定, true);
                         write24DataFlag = 0;
@@ -161,7 +161,7 @@ namespace PRIDENO.WinFormApp
                 && buf[3] == 0X00
                 && buf[4] == 0X18 & buf[5] == 0x10)
             {
-                CReceiveState.ReceiveState读取24内容 = EReceiveState.接收正确;
+                CReceiveState.ReceiveState读取24内容 = EReceiveState.数据收到;
 
                 // Each of the 16 bytes becomes two hex digits, giving a 32-character string that
                 // is turned back into bytes below.
@@ -186,7 +186,7 @@ namespace PRIDENO.WinFormApp
 
                 // The bytes are decoded as GB2312, so a serial number written as ASCII reads back
                 // as the same text.
-                CChangeControl.ChangeTextbox(txtBatSerial, Encoding.GetEncoding("GB2312").GetString(CConvertData.HexStringToByteArray(strProductSN)));
+                CChangeControl.ChangeTextbox(txtBatSerial, Encoding.GetEncoding("GB2312").GetString(Frm_Main.HexStringToByteArray(strProductSN)));
                 CChangeControl.MovetoTextboxEnd(txtBatSerial);
 
                 read24DataFlag = 1;
@@ -201,7 +201,7 @@ namespace PRIDENO.WinFormApp
                 && buf[3] == 0x00
                 && buf[4] == 0x18 & buf[5] == 0x10)
             {
-                CReceiveState.ReceiveState写入序列号 = EReceiveState.接收正确;
+                CReceiveState.ReceiveState写入序列号 = EReceiveState.数据收到;
                 write24DataFlag = 1;
             }
         }
@@ -211,7 +211,7 @@ namespace PRIDENO.WinFormApp
         /// </summary>
         private void btn确定_Click(object sender, EventArgs e)
         {
-            CReceiveState.ReceiveState写入序列号 = EReceiveState.未接收;
+            CReceiveState.ReceiveState写入序列号 = EReceiveState.数据未收到;
 
             if (!frmmain.sPortRS232.IsOpen)
             {

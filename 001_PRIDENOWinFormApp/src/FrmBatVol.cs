@@ -36,8 +36,8 @@ namespace PRIDENO.WinFormApp
 
         private void FrmBatVol_Load(object sender, EventArgs e)
         {
-            CReceiveState.ReceiveState电池增加 = EReceiveState.未接收;
-            CReceiveState.ReceiveState电池减少 = EReceiveState.未接收;
+            CReceiveState.ReceiveState电池增加 = EReceiveState.数据未收到;
+            CReceiveState.ReceiveState电池减少 = EReceiveState.数据未收到;
 
             string strPortName = IniFileHelper.ReadValue("SerialPortInfo", "串口1", FrmSerialPortSet.inifilePath);
             string strBaudRate = IniFileHelper.ReadValue("SerialPortInfo", "波特率1", FrmSerialPortSet.inifilePath);
@@ -107,11 +107,11 @@ namespace PRIDENO.WinFormApp
                 {
                     if (batAddFlag == 1)
                     {
-                        CReceiveState.ReceiveState电池增加 = EReceiveState.接收正确;
+                        CReceiveState.ReceiveState电池增加 = EReceiveState.数据收到;
                     }
                     if (batReduceFlag == 1)
                     {
-                        CReceiveState.ReceiveState电池减少 = EReceiveState.接收正确;
+                        CReceiveState.ReceiveState电池减少 = EReceiveState.数据收到;
                     }
                 }
             }
@@ -148,7 +148,7 @@ namespace PRIDENO.WinFormApp
         private void btnAdd_Click(object sender, EventArgs e)
         {
             int ii = 0;
-            CReceiveState.ReceiveState电池增加 = EReceiveState.未接收;
+            CReceiveState.ReceiveState电池增加 = EReceiveState.数据未收到;
             // Any DataReceived event from now on needs 5 bytes, the length of the acknowledgement
             // frame.
             frmmain.sPortRS232.ReceivedBytesThreshold = 5;
@@ -164,7 +164,7 @@ namespace PRIDENO.WinFormApp
             {
                 SerialHelper.SendData(frmmain.sPortRS232, SerialSendData.serialSendData电池加, true);
                 Thread.Sleep(100);
-                if (CReceiveState.ReceiveState电池增加 == EReceiveState.接收正确)
+                if (CReceiveState.ReceiveState电池增加 == EReceiveState.数据收到)
                 {
                     break;
                 }
@@ -186,7 +186,7 @@ namespace PRIDENO.WinFormApp
             int ii = 0;
             CChangeControl.EnableBtn(btnReduce, false);
             frmmain.sPortRS232.ReceivedBytesThreshold = 5;
-            CReceiveState.ReceiveState电池减少 = EReceiveState.未接收;
+            CReceiveState.ReceiveState电池减少 = EReceiveState.数据未收到;
             timerSendData.Enabled = false;
             Thread.Sleep(10);
             startRead4DataFlag = 0;
@@ -196,7 +196,7 @@ namespace PRIDENO.WinFormApp
             {
                 SerialHelper.SendData(frmmain.sPortRS232, SerialSendData.serialSendData电池减, true);
                 Thread.Sleep(100);
-                if (CReceiveState.ReceiveState电池减少 == EReceiveState.接收正确)
+                if (CReceiveState.ReceiveState电池减少 == EReceiveState.数据收到)
                 {
                     break;
                 }

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Threading;
 using PRIDENO.WinformApplication.Methods;
 using PRIDENO.WinformApplication.Common;
-using PRIDENO.WinformApplication.Common.Model;
 using System.IO.Ports;
 
 namespace PRIDENO.WinFormApp
@@ -40,8 +39,8 @@ namespace PRIDENO.WinFormApp
         /// </summary>
         private void FrmBatSerial_Load(object sender, EventArgs e)
         {
-            CReceiveState.ReceiveStateReadBrand = EReceiveState.EFail;
-            CReceiveState.ReceiveStateWriteBrand = EReceiveState.EFail;
+            CReceiveState.ReceiveStateReadBrand = EReceiveState.数据未收到;
+            CReceiveState.ReceiveStateWriteBrand = EReceiveState.数据未收到;
 
             string strChangPortName1 = IniFileHelper.ReadValue("SerialPortInfo", "串口1", FrmSerialPortSet.inifilePath);
             string strChangPortName2 = IniFileHelper.ReadValue("SerialPortInfo", "波特率1", FrmSerialPortSet.inifilePath);
@@ -89,14 +88,14 @@ namespace PRIDENO.WinFormApp
                 //提示给用户
                 CChangeControl.ChangeStatusStripText(sStrip, tstripLbl通讯状态, "正在读取控制器品牌...");
                 //发送读取控制器品牌至终端
-                //发送读取命令，等待返回状态为ESigleSegment其他状态则继续发，直到次数满了停止
+                //发送读取命令，等待返回状态为数据收到其他状态则继续发，直到次数满了停止
                 int i;
                 // Up to 50 tries 100 ms apart, about 5 seconds, before reporting failure.
                 for (i = 0; i < 50; i++)
                 {
                     SerialHelper.SendData(frmmain.sPortRS232, SerialSendData.serialSendDataReadBrand, true);
                     Thread.Sleep(100);
-                    if (CReceiveState.ReceiveStateReadBrand == EReceiveState.ESigleSegment)
+                    if (CReceiveState.ReceiveStateReadBrand == EReceiveState.数据收到)
                     {
                         readBrandDataFlag = 1;
                         //提示给用户
@@ -139,7 +138,7 @@ namespace PRIDENO.WinFormApp
                 {
                     SerialHelper.SendData(frmmain.sPortRS232, strSendSerialData, true);
                     Thread.Sleep(100);
-                    if (CReceiveState.ReceiveStateWriteBrand == EReceiveState.ESigleSegment)
+                    if (CReceiveState.ReceiveStateWriteBrand == EReceiveState.数据收到)
                     {
                         CChangeControl.EnableBtn(btn确定, true);
                         writeBrandDataFlag = 0;
@@ -175,7 +174,7 @@ namespace PRIDENO.WinFormApp
             if (readBrandDataFlag == 0 && readParamFlag == 1 && n == 8 && buf[0] == 0xAA && buf[1] == 0x55 && buf[2] == 0x81 && buf[3] == 0x00 && buf[4] == 0x1C && buf[5] == 0x01)
             {
                 // Read reply 0x81 with address 0x1C and length 1. buf[6] holds the brand code.
-                CReceiveState.ReceiveStateReadBrand = EReceiveState.ESigleSegment;    //在别的类中用它来判断终端是否产生响应
+                CReceiveState.ReceiveStateReadBrand = EReceiveState.数据收到;    //在别的类中用它来判断终端是否产生响应
                 //获取品牌代码
                 brandCode = Convert.ToInt32(buf[6]);
                 readBrandDataFlag = 1;
@@ -186,7 +185,7 @@ namespace PRIDENO.WinFormApp
             if (writeParamFlag == 1 && writeBrandDataFlag == 0 && n == 8 && buf[0] == 0xAA && buf[1] == 0x55 && buf[2] == 0x86 && buf[3] == 0x00 && buf[4] == 0x1C && buf[5] == 0x01)
             {
                 // Write acknowledgement 0x86. AutoTest stops resending once it sees this.
-                CReceiveState.ReceiveStateWriteBrand = EReceiveState.ESigleSegment;    //在别的类中用它来判断终端是否产生响应
+                CReceiveState.ReceiveStateWriteBrand = EReceiveState.数据收到;    //在别的类中用它来判断终端是否产生响应
                 writeBrandDataFlag = 1;
                 return;
             }
@@ -194,7 +193,7 @@ namespace PRIDENO.WinFormApp
 
         private void btn确定_Click(object sender, EventArgs e)
         {            
-            CReceiveState.ReceiveStateWriteBrand = EReceiveState.EFail;    //置位
+            CReceiveState.ReceiveStateWriteBrand = EReceiveState.数据未收到;    //置位
             if (!frmmain.sPortRS232.IsOpen)
             {
                 try

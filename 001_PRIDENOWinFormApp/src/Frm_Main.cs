@@ -280,7 +280,7 @@ namespace PRIDENO.WinFormApp
                     timerHand.Enabled = false;
     
                     CChangeControl.ChangeStatusStripText(sStrip, tstripLbl通讯状态, "连接失败！");
-                    CChangeControl.MsgboxInTread(this, "通信超时，连接失败！", MsgboxType.Critical);
+                    CChangeControl.MsgboxInTread(this, "通信超时，连接失败！", MsgboxType.Error);
                 }
                 else
                 {
@@ -315,7 +315,7 @@ namespace PRIDENO.WinFormApp
             if (handSuccessFlag == 0 && length == 6 && buffer[0] == 0xaa && buffer[1] == 0x55 && buffer[2] == 0x80 &&
                 buffer[3] == 0x5a && buffer[4] == 0xa5 && buffer[5] == 0x7f)
             {
-                CReceiveState.ReceiveState握手应答 = EReceiveState.Default;
+                CReceiveState.ReceiveState握手应答 = EReceiveState.数据收到;
                 handSuccessFlag = 1;
             }
 
@@ -323,7 +323,7 @@ namespace PRIDENO.WinFormApp
             if (read1_3DataFlag == 0 && length == 25 && buffer[0] == 0xaa && buffer[1] == 0x55 && buffer[2] == 0x81 &&
                 buffer[3] == 0 && buffer[4] == 0x1 && buffer[5] == 0x12)
             {
-                CReceiveState.ReceiveState读取1_3内容 = EReceiveState.Default;
+                CReceiveState.ReceiveState读取1_3内容 = EReceiveState.数据收到;
                 read1_3DataFlag = 1;
                 // Versions come as tenths, so a byte of 21 shows as "2.1".
                 softwareVer = buffer[6] * 0.1;
@@ -345,7 +345,7 @@ namespace PRIDENO.WinFormApp
            buffer[0] == 0xaa && buffer[1] == 0x55 && buffer[2] == 0x81 &&
            buffer[3] == 0 && buffer[4] == 0x1B && buffer[5] == 0x1)
             {
-                CReceiveState.ReceiveStateReadSpeedLimit = EReceiveState.Default;
+                CReceiveState.ReceiveStateReadSpeedLimit = EReceiveState.数据收到;
                 readSpeedLimitFlag = 1;
                 speedLimitState = buffer[6];
                 if (speedLimitState == 1)
@@ -364,7 +364,7 @@ namespace PRIDENO.WinFormApp
                 if (length == 25 && buffer[0] == 0xaa && buffer[1] == 0x55 && buffer[2] == 0x81 &&
                     buffer[3] == 0 && buffer[4] == 0xa && buffer[5] == 0x12)
                 {
-                    CReceiveState.ReceiveState读取10_23内容 = EReceiveState.Default;
+                    CReceiveState.ReceiveState读取10_23内容 = EReceiveState.数据收到;
                     read10_23DataFlag = 1;
                     carTypeSelect = buffer[6];     //ECU车型
                     PgearUnlockMode = buffer[7];   //P档
@@ -406,21 +406,21 @@ namespace PRIDENO.WinFormApp
             if (writeParamFlag == 1 && length == 25 && buffer[0] == 0xaa && buffer[1] == 0x55 && buffer[2] == 0x86 &&
                 buffer[3] == 0 && buffer[4] == 0xa && buffer[5] == 0x12)
             {
-                CReceiveState.ReceiveState写入10_23内容 = EReceiveState.Default;
+                CReceiveState.ReceiveState写入10_23内容 = EReceiveState.数据收到;
             }
 
             //写入序列号成功
             if (writeSerialNumFlag == 1 && length == 23 && buffer[0] == 0xaa && buffer[1] == 0x55 && buffer[2] == 0x86 &&
                 buffer[3] == 0 && buffer[4] == 0x3 && buffer[5] == 0x10)
             {
-                CReceiveState.ReceiveState写入序列号 = EReceiveState.Default;
+                CReceiveState.ReceiveState写入序列号 = EReceiveState.数据收到;
             }
 
             //写入一键限速状态开关成功
             if (writeSpeedLimitFlag == 1 && length == 8 && buffer[0] == 0xaa && buffer[1] == 0x55 && buffer[2] == 0x86 &&
                 buffer[3] == 0 && buffer[4] == 0x1B && buffer[5] == 0x1)
             {
-                CReceiveState.ReceiveStateWriteSpeedLimit = EReceiveState.Default;
+                CReceiveState.ReceiveStateWriteSpeedLimit = EReceiveState.数据收到;
             }
         }
         #endregion
@@ -431,7 +431,7 @@ namespace PRIDENO.WinFormApp
         /// AutoTest is one pass through a sequence chosen by the flags: the start-up sequence when
         /// startTestFlag is 1, then the read, write or serial-write block if its flag is set. Each
         /// step sends a request every 100 ms and polls CReceiveState, which the receive handler
-        /// sets to Default.
+        /// sets to 数据收到.
         /// </summary>
         private void AutoTest()
         {
@@ -452,7 +452,7 @@ namespace PRIDENO.WinFormApp
                         {//1分钟
                             SerialHelper.SendData(sPortRS232, SerialSendData.serialSendData握手, true);
                             Thread.Sleep(100);
-                            if (CReceiveState.ReceiveState握手应答 == EReceiveState.Default)
+                            if (CReceiveState.ReceiveState握手应答 == EReceiveState.数据收到)
                             {//握手成功
                                 handSuccessFlag = 1;
                                 CChangeControl.ChangeStatusStripText(sStrip, tstripLbl通讯状态, "连接成功！");
@@ -464,7 +464,7 @@ namespace PRIDENO.WinFormApp
                         if (i == 500)
                         {//连接失败
                             CChangeControl.ChangeStatusStripText(sStrip, tstripLbl通讯状态, "连接失败！");
-                            CChangeControl.MsgboxInTread(this, "通信超时，连接失败！", MsgboxType.Critical);
+                            CChangeControl.MsgboxInTread(this, "通信超时，连接失败！", MsgboxType.Error);
                             return;
                         }
                     }
@@ -478,7 +478,7 @@ namespace PRIDENO.WinFormApp
                         {
                             SerialHelper.SendData(sPortRS232, SerialSendData.serialSendData读出1_3数据, true);
                             Thread.Sleep(100);
-                            if (CReceiveState.ReceiveState读取1_3内容 == EReceiveState.Default)
+                            if (CReceiveState.ReceiveState读取1_3内容 == EReceiveState.数据收到)
                             {//读取1_3产品信息成功
                                 read1_3DataFlag = 1;
                                 break;
@@ -486,7 +486,7 @@ namespace PRIDENO.WinFormApp
                         }
                         if (i == 500)
                         {
-                            CChangeControl.MsgboxInTread(this, "读取产品信息失败！", MsgboxType.Critical);
+                            CChangeControl.MsgboxInTread(this, "读取产品信息失败！", MsgboxType.Error);
                             CChangeControl.ChangeStatusStripText(sStrip, tstripLbl通讯状态, "读取产品信息失败！");
                             return;
                         }
@@ -507,7 +507,7 @@ namespace PRIDENO.WinFormApp
                         {
                             SerialHelper.SendData(sPortRS232, SerialSendData.serialSendDataReadSppedLimit, true);
                             Thread.Sleep(100);
-                            if (CReceiveState.ReceiveStateReadSpeedLimit == EReceiveState.Default)
+                            if (CReceiveState.ReceiveStateReadSpeedLimit == EReceiveState.数据收到)
                             {//读取一键限速状态成功
                                 readSpeedLimitFlag = 1;
                                 IsReadSpeedLimitSucceed = true;
@@ -531,7 +531,7 @@ namespace PRIDENO.WinFormApp
                         {
                             SerialHelper.SendData(sPortRS232, SerialSendData.serialSendData读出10_23数据, true);
                             Thread.Sleep(100);
-                            if (CReceiveState.ReceiveState读取10_23内容 == EReceiveState.Default)
+                            if (CReceiveState.ReceiveState读取10_23内容 == EReceiveState.数据收到)
                             {//读取10_23配置信息成功
                                 read10_23DataFlag = 1;
                                 // Live polling starts only after the configuration has been read.
@@ -547,7 +547,7 @@ namespace PRIDENO.WinFormApp
                         if (i == 500)
                         {
                           
-                            CChangeControl.MsgboxInTread(this, "读取配置信息失败！", MsgboxType.Critical);
+                            CChangeControl.MsgboxInTread(this, "读取配置信息失败！", MsgboxType.Error);
                             CChangeControl.ChangeStatusStripText(sStrip, tstripLbl通讯状态, "读取配置信息失败");
                             return;
                         }
@@ -578,7 +578,7 @@ namespace PRIDENO.WinFormApp
                             {
                                 SerialHelper.SendData(sPortRS232, SerialSendData.serialSendDataReadSppedLimit, true);
                                 Thread.Sleep(100);
-                                if (CReceiveState.ReceiveStateReadSpeedLimit == EReceiveState.Default)
+                                if (CReceiveState.ReceiveStateReadSpeedLimit == EReceiveState.数据收到)
                                 {//读取一键限速状态成功
                                     readSpeedLimitFlag = 1;
                                     IsReadSpeedLimitSucceed = true;
@@ -604,7 +604,7 @@ namespace PRIDENO.WinFormApp
                         {
                             SerialHelper.SendData(sPortRS232, SerialSendData.serialSendData读出10_23数据, true);
                             Thread.Sleep(100);
-                            if (CReceiveState.ReceiveState读取10_23内容 == EReceiveState.Default)
+                            if (CReceiveState.ReceiveState读取10_23内容 == EReceiveState.数据收到)
                             {
                                 CChangeControl.EnableBtn(btn读取参数, true);
                                 CChangeControl.ChangeStatusStripText(sStrip, tstripLbl通讯状态, "配置参数读取成功！");
@@ -630,7 +630,7 @@ namespace PRIDENO.WinFormApp
                         if (i == 50)
                         {
                             CChangeControl.ChangeStatusStripText(sStrip, tstripLbl通讯状态, "配置参数读取失败！");
-                            CChangeControl.MsgboxInTread(this, "读取配置参数失败！", MsgboxType.Critical);
+                            CChangeControl.MsgboxInTread(this, "读取配置参数失败！", MsgboxType.Error);
                             CChangeControl.EnableBtn(btn读取参数, true);
                             return;
                         }
@@ -669,7 +669,7 @@ namespace PRIDENO.WinFormApp
                         {
                             SerialHelper.SendData(sPortRS232, serialSendData写参数, true);
                             Thread.Sleep(100);
-                            if (CReceiveState.ReceiveState写入10_23内容 == EReceiveState.Default)
+                            if (CReceiveState.ReceiveState写入10_23内容 == EReceiveState.数据收到)
                             {
                                 break;
                             }
@@ -679,7 +679,7 @@ namespace PRIDENO.WinFormApp
 
                             CChangeControl.EnableBtn(btn写入参数, true);
                             CChangeControl.ChangeStatusStripText(sStrip, tstripLbl通讯状态, "配置参数写入失败！");
-                            CChangeControl.MsgboxInTread(this, "配置参数写入失败！", MsgboxType.Critical);
+                            CChangeControl.MsgboxInTread(this, "配置参数写入失败！", MsgboxType.Error);
                             return;
                         }
                         else
@@ -707,7 +707,7 @@ namespace PRIDENO.WinFormApp
                         {
                             SerialHelper.SendData(sPortRS232, strSendSerialData, true);
                             Thread.Sleep(100);
-                            if (CReceiveState.ReceiveState写入序列号 == EReceiveState.Default)
+                            if (CReceiveState.ReceiveState写入序列号 == EReceiveState.数据收到)
                             {//写入序列号成功
                                 CChangeControl.ChangeTextbox(txtSN, "");
                                 CChangeControl.GetFocusTextbox(txtSN);
@@ -720,7 +720,7 @@ namespace PRIDENO.WinFormApp
                         {//写入失败
                             CChangeControl.EnableBtn(btn发送, true);
                             CChangeControl.ChangeStatusStripText(sStrip, tstripLbl通讯状态, "序列号写入失败！");
-                            CChangeControl.MsgboxInTread(this, "序列号写入失败！", MsgboxType.Critical);
+                            CChangeControl.MsgboxInTread(this, "序列号写入失败！", MsgboxType.Error);
                             writeSerialNumFlag = 0;//清除写序列号标记
                             return;
                         }
@@ -733,7 +733,7 @@ namespace PRIDENO.WinFormApp
                         {
                             SerialHelper.SendData(sPortRS232, SerialSendData.serialSendData读出1_3数据, true);
                             Thread.Sleep(100);
-                            if (CReceiveState.ReceiveState读取1_3内容 == EReceiveState.Default)
+                            if (CReceiveState.ReceiveState读取1_3内容 == EReceiveState.数据收到)
                             {//读取1_3产品信息成功
                                 CChangeControl.ChangeStatusStripText(sStrip, tstripLbl通讯状态, "序列号写入成功！");
                                 read1_3DataFlag = 1;
@@ -742,7 +742,7 @@ namespace PRIDENO.WinFormApp
                         }
                         if (i == 500)
                         {
-                            CChangeControl.MsgboxInTread(this, "读取产品信息失败！", MsgboxType.Critical);
+                            CChangeControl.MsgboxInTread(this, "读取产品信息失败！", MsgboxType.Error);
                             CChangeControl.ChangeStatusStripText(sStrip, tstripLbl通讯状态, "读取产品信息失败！");
                             return;
                         }
@@ -780,11 +780,11 @@ namespace PRIDENO.WinFormApp
 
         /// <summary>
         /// WriteLimitSpeed only acts when writeSpeedLimitFlag is 1. The receive state is reset to
-        /// Wait first so an old acknowledgement cannot count as success.
+        /// 数据未收到 first so an old acknowledgement cannot count as success.
         /// </summary>
         private void WriteLimitSpeed()
         {
-            CReceiveState.ReceiveStateWriteSpeedLimit = EReceiveState.Wait;
+            CReceiveState.ReceiveStateWriteSpeedLimit = EReceiveState.数据未收到;
             if (writeSpeedLimitFlag == 1)
             {
                 sPortRS232.ReceivedBytesThreshold = 8;
@@ -812,7 +812,7 @@ namespace PRIDENO.WinFormApp
                 {
                     SerialHelper.SendData(sPortRS232, strSendSpeedLimitState, true);
                     Thread.Sleep(100);
-                    if (CReceiveState.ReceiveStateWriteSpeedLimit == EReceiveState.Default)
+                    if (CReceiveState.ReceiveStateWriteSpeedLimit == EReceiveState.数据收到)
                     {
                         CChangeControl.EnableBtn(toolStripCtrl, tsbtnSpeedLimit, true);
                         writeSpeedLimitFlag = 0;//清除写限速标记
@@ -832,7 +832,7 @@ namespace PRIDENO.WinFormApp
                 {//写入一键限速状态失败
                     CChangeControl.EnableBtn(toolStripCtrl, tsbtnSpeedLimit, true);
                     CChangeControl.ChangeStatusStripText(sStrip, tstripLbl通讯状态, "一键限速状态写入失败！");
-                    CChangeControl.MsgboxInTread(this, "一键限速状态写入失败！", MsgboxType.Critical);
+                    CChangeControl.MsgboxInTread(this, "一键限速状态写入失败！", MsgboxType.Error);
                     writeSerialNumFlag = 0;//清除写序列号标记
                     if (speedLimitState == 1)
                     {
@@ -1006,23 +1006,23 @@ namespace PRIDENO.WinFormApp
         /// </summary>
         private void InitReceiveState()
         {
-            CReceiveState.ReceiveState读参数 = EReceiveState.Wait;
-            CReceiveState.ReceiveState读取1_3内容 = EReceiveState.Wait;
-            CReceiveState.ReceiveState读取10_23内容 = EReceiveState.Wait;
-            CReceiveState.ReceiveState握手应答 = EReceiveState.Wait;
-            CReceiveState.ReceiveState写参数 = EReceiveState.Wait;
-            CReceiveState.ReceiveState写入10_23内容 = EReceiveState.Wait;
-            CReceiveState.ReceiveState写入序列号 = EReceiveState.Wait;
-            CReceiveState.ReceiveState写入失败故障码 = EReceiveState.Wait;
-            CReceiveState.ReceiveStateReadSpeedLimit = EReceiveState.Wait;
-            CReceiveState.ReceiveStateWriteSpeedLimit = EReceiveState.Wait;
+            CReceiveState.ReceiveState读参数 = EReceiveState.数据未收到;
+            CReceiveState.ReceiveState读取1_3内容 = EReceiveState.数据未收到;
+            CReceiveState.ReceiveState读取10_23内容 = EReceiveState.数据未收到;
+            CReceiveState.ReceiveState握手应答 = EReceiveState.数据未收到;
+            CReceiveState.ReceiveState写参数 = EReceiveState.数据未收到;
+            CReceiveState.ReceiveState写入10_23内容 = EReceiveState.数据未收到;
+            CReceiveState.ReceiveState写入序列号 = EReceiveState.数据未收到;
+            CReceiveState.ReceiveState写入失败故障码 = EReceiveState.数据未收到;
+            CReceiveState.ReceiveStateReadSpeedLimit = EReceiveState.数据未收到;
+            CReceiveState.ReceiveStateWriteSpeedLimit = EReceiveState.数据未收到;
         }
         #endregion
 
         #region 开始测试按钮
         /// <summary>
         /// Order matters here. Flags, receive states and data are all reset before the threads
-        /// start, so an old Default state or stale value cannot pass as a fresh reply.
+        /// start, so an old 数据收到 state or stale value cannot pass as a fresh reply.
         /// </summary>
         private void tsbtnStart_Click(object sender, EventArgs e)
         {
@@ -1040,6 +1040,7 @@ namespace PRIDENO.WinFormApp
                 tsbtn参数配置.Enabled = true;
                 this.tabPage1.Parent = this.tabControl1;
                 this.tabPage2.Parent = null;
+                this.tabControl1.SelectedTab.Show(); //Mono会让重新加入的TabPage保持隐藏
             }));
             try
             {
@@ -1086,6 +1087,7 @@ namespace PRIDENO.WinFormApp
             this.tsbtn参数配置.Enabled = false;
             this.tabPage2.Parent = this.tabControl1;
             this.tabPage1.Parent = null;
+            this.tabControl1.SelectedTab.Show(); //Mono会让重新加入的TabPage保持隐藏
             timerSendData.Enabled = false;
             try
             {
@@ -1476,7 +1478,7 @@ namespace PRIDENO.WinFormApp
                 }
                 catch
                 {
-                    CChangeControl.Msgbox("串口打开失败,请重新设置！", MsgboxType.Critical);
+                    CChangeControl.Msgbox("串口打开失败,请重新设置！", MsgboxType.Error);
                     return;
                 }
             }
@@ -1497,7 +1499,7 @@ namespace PRIDENO.WinFormApp
             // characters are encoded as '?' by Encoding.ASCII.
             if (char_xingcheng.Length != 16)//添加校验
             {
-                CChangeControl.MsgboxInUI(this, @"请输入16个字符！", MsgboxType.Critical);
+                CChangeControl.MsgboxInUI(this, @"请输入16个字符！", MsgboxType.Error);
                 txtSN.Focus();
                 return;
             }
@@ -1926,7 +1928,11 @@ namespace PRIDENO.WinFormApp
 
         private void tsbtnSpeedLimit_Click(object sender, EventArgs e)
         {
-
+            //开启线程，写入一键限速状态
+            writeSpeedLimitFlag = 1;
+            thWriteSpeedLimitState = new Thread(WriteLimitSpeed);
+            thWriteSpeedLimitState.IsBackground = true;
+            thWriteSpeedLimitState.Start();
         }
     }
 }
