@@ -165,7 +165,7 @@ namespace PRIDENO.WinFormApp
 
             byte[] stirngValues = Encoding.ASCII.GetBytes(txtCtrlSerial.Text);
             string serialFrame = null;
-            // 0x49 is the header sum 0x06+0x00+0x19+0x10; the low byte of it plus the 16 codes is
+            // The header sum 0x06+0x00+0x19+0x10 = 0x2F; the low byte of it plus the 16 codes is
             // the checksum.
             int xChk = 0x06 + 0x00 + 0x19 + 0x10;
             if (stirngValues.Length != 16)
