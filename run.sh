@@ -1,13 +1,18 @@
 #!/usr/bin/env bash
 # bash run.sh test   installs what is missing (Debian packages; NuGet through restore), builds
 #                    both parts and the stand-ins, and runs the tests under Mono.
-# bash run.sh start  builds if needed and starts SPEED DRIVER V2.1 under Mono, on the pty port
-#                    from stubs/serial, in $DISPLAY or, without one, in a private Xvfb.
+# bash run.sh start  builds if needed and starts SPEED DRIVER V2.1 under Mono through the serial
+#                    events stand-in, on the pty port from stubs/serial with the stand-in
+#                    controller on its far end, in $DISPLAY or, without one, in a private Xvfb.
+# bash run.sh example ARGS...  builds if needed and runs the library example (examples/) with
+#                    ARGS, on the same pty port and stand-in controller.
 set -eu
 cd "$(dirname "$0")"
 top=$PWD
 app=$top/001_PRIDENOWinFormApp/bin/Debug/net48
 tests=$top/tests/bin/Debug/net48
+controller=$top/stubs/controller/bin/Debug/net48
+example=$top/examples/LibraryExample/bin/Debug/net48
 
 install() {
   local missing=""
@@ -22,6 +27,10 @@ install() {
 build() {
   install
   dotnet build tests/PRIDENO.Tests.csproj -nologo -v q
+  dotnet build stubs/controller/Controller.csproj -nologo -v q
+  dotnet build examples/LibraryExample/LibraryExample.csproj -nologo -v q
+  # The serial events stand-in starts the program from the program's own folder.
+  cp stubs/serial/bin/Debug/net48/SerialEvents.exe stubs/serial/bin/Debug/net48/0Harmony.dll "$app"/
 }
 
 display() {
@@ -36,6 +45,7 @@ display() {
 }
 
 cleanup() {
+  [ -n "${CONTROLLER:-}" ] && kill "$CONTROLLER" 2>/dev/null
   [ -n "${PRIDENO_SOCAT:-}" ] && kill "$PRIDENO_SOCAT" 2>/dev/null
   [ -n "${XVFB:-}" ] && kill "$XVFB" 2>/dev/null && wait "$XVFB" 2>/dev/null
   return 0
@@ -54,11 +64,20 @@ case "${1:-}" in
     cd "$tests" && mono xunit.console.exe PRIDENO.Tests.dll -parallel none -noshadow -noappdomain
     ;;
   start)
-    [ -f "$app/PRIDENO.WinFormApp.exe" ] || build
+    [ -f "$app/SerialEvents.exe" ] && [ -f "$controller/Controller.exe" ] || build
     display
     source stubs/serial/pty.sh
-    cd "$app" && mono PRIDENO.WinFormApp.exe
+    mono "$controller/Controller.exe" "$PRIDENO_CONTROLLER" &
+    CONTROLLER=$!
+    cd "$app" && mono SerialEvents.exe
+    ;;
+  example)
+    [ -f "$example/LibraryExample.exe" ] && [ -f "$controller/Controller.exe" ] || build
+    source stubs/serial/pty.sh
+    mono "$controller/Controller.exe" "$PRIDENO_CONTROLLER" &
+    CONTROLLER=$!
+    mono "$example/LibraryExample.exe" "${@:2}"
     ;;
   *)
-    echo "usage: bash run.sh test|start" >&2; exit 2 ;;
+    echo "usage: bash run.sh test|start|example ARGS..." >&2; exit 2 ;;
 esac

@@ -1,11 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using PRIDENO.WinformApplication.Methods;
+using PRIDENO.WinFormApp;
 using Xunit;
 
 // The tests share one pty and one config.ini.
@@ -19,11 +21,46 @@ namespace PRIDENO.Tests
         public static readonly string Controller = Environment.GetEnvironmentVariable("PRIDENO_CONTROLLER") ?? "/tmp/pty-controller";
         public static readonly string Config = Application.StartupPath + "\\config.ini";
 
+        /// The far end of the pty, where the tests play the controller.
+        public static readonly SerialPort ControllerEnd = new SerialPort(Controller, 9600);
+
+        /// What the message boxes said; they are answered as soon as they open.
+        public static readonly List<string> Said = new List<string>();
+        [ThreadStatic] static System.Windows.Forms.Timer answerer;
+
+        static Helpers()
+        {
+            SerialEvents.SerialEventsStandIn.Install();
+        }
+
         /// The config.ini that the program reads beside itself.
         public static void WriteConfig(string isCheckPorts)
         {
             File.WriteAllText(Config.Replace('\\', '/'), "[SerialPortInfo]\n串口1=" + Port + "\n波特率1=9600\n[Param]\nisCheckPorts=" + isCheckPorts +
                 "\nPassword=abc123\n[ParamSet]\n车型模式=M2\n电池串数=16\n轮胎高度=130\n");
+        }
+
+        /// Readies config.ini, the controller's end and the message boxes' answers for a test on
+        /// this thread.
+        public static void Begin()
+        {
+            WriteConfig("0");
+            if (!ControllerEnd.IsOpen) ControllerEnd.Open();
+            ControllerEnd.DiscardInBuffer();
+            Said.Clear();
+            if (answerer == null)
+            {
+                answerer = new System.Windows.Forms.Timer { Interval = 20 };
+                answerer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        Said.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                        box.Close();
+                    }
+                };
+                answerer.Start();
+            }
         }
 
         static FieldInfo FieldOf(object o, string name)
@@ -57,23 +94,61 @@ namespace PRIDENO.Tests
             return System.Text.Encoding.ASCII.GetBytes(text);
         }
 
-        /// Has the controller end of the pty send the frame, then calls the form's receive
-        /// handler as the port's DataReceived event would once the whole frame is buffered.
-        public static void Reply(Form form, SerialPort port, byte[] frame)
+        /// Lets the UI thread run what the workers hand it, until the condition holds (5 s at most).
+        public static void Until(Func<bool> condition, string what)
         {
-            if (!port.IsOpen)
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
             {
-                Assert.True(SerialHelper.InitialSerialPort(port, Port, 9600));
+                Assert.True(watch.ElapsedMilliseconds < 5000, "not seen: " + what);
+                Application.DoEvents();
+                Thread.Sleep(5);
             }
-            using (FileStream controller = new FileStream(Controller, FileMode.Open, FileAccess.Write))
+        }
+
+        /// Waits for the form's worker to end, as a user does before the next click.
+        public static void Idle(Form form)
+        {
+            Until(() => !Get<Thread>(form, "thAutoTest").IsAlive, "the worker to end");
+        }
+
+        public static byte[] Bytes(string hex)
+        {
+            return Frm_Main.HexStringToByteArray(hex);
+        }
+
+        /// Plays the controller: waits for the request on the line (other frames before it are
+        /// passed over), then answers it.
+        public static void Expect(byte[] wanted, byte[] reply)
+        {
+            List<byte> seen = new List<byte>();
+            Until(() =>
             {
-                controller.Write(frame, 0, frame.Length);
-            }
-            for (int i = 0; i < 100 && port.BytesToRead < frame.Length; i++)
+                while (ControllerEnd.BytesToRead > 0) seen.Add((byte)ControllerEnd.ReadByte());
+                return seen.Count >= wanted.Length && seen.Skip(seen.Count - wanted.Length).SequenceEqual(wanted);
+            }, "request " + BitConverter.ToString(wanted) + " among " + BitConverter.ToString(seen.ToArray()));
+            ControllerEnd.Write(reply, 0, reply.Length);
+        }
+
+        /// Shows a dialog the way the main form does (its Load opens the port and starts the
+        /// read), and closes it afterwards, checking that it hands the port back.
+        public static void WithDialog<T>(T dialog, Action<T> steps) where T : Form
+        {
+            Begin();
+            bool back = false;
+            dialog.GetType().GetEvent("BackMainFormEventHandler").AddEventHandler(dialog,
+                Delegate.CreateDelegate(dialog.GetType().GetNestedType("BackMainForm"), (Action)(() => back = true), "Invoke"));
+            dialog.Show();
+            try
             {
-                Thread.Sleep(20);
+                steps(dialog);
             }
-            Call(form, "sPortRS485_DataReceived", null, null);
+            finally
+            {
+                dialog.Close();
+                Assert.True(back);
+                Assert.False(Get<Frm_Main>(dialog, "frmmain").sPortRS232.IsOpen);
+            }
         }
     }
 }

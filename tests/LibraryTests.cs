@@ -1,4 +1,6 @@
 using System.IO;
+using System.IO.Ports;
+using System.Threading;
 using System.Text.RegularExpressions;
 using PRIDENO.WinformApplication.Common;
 using PRIDENO.WinformApplication.Methods;
@@ -59,6 +61,83 @@ namespace PRIDENO.Tests
         public void WholeNumberPattern(string text, bool matches)
         {
             Assert.Equal(matches, Regex.IsMatch(text, CRegular.regex整数));
+        }
+    }
+
+    public class DataCalculateTests
+    {
+        [Fact]
+        public void CurrentAndVoltage_ScaleTheCountToTheirRange()
+        {
+            Assert.Equal(20.0, CDataCalculate.CurrVolCalculate(ERangeType.Curr0_20mA, 65535), 9);
+            Assert.Equal(4.0, CDataCalculate.CurrVolCalculate(ERangeType.Curr4_20mA, 0), 9);
+            Assert.Equal(20.0, CDataCalculate.CurrVolCalculate(ERangeType.Curr4_20mA, 65535), 9);
+            Assert.Equal(10.0, CDataCalculate.CurrVolCalculate(ERangeType.Vol0_10V, 65535), 9);
+            Assert.Equal(20.0, CDataCalculate.CurrVolCalculate((ERangeType)9, 65535), 9); // any other range scales as 0-20 mA
+            Assert.Equal(10.0, CDataCalculate.VolCalculate(ERangeType.Curr4_20mA, 65535), 9);
+        }
+
+        [Fact]
+        public void CalculateKB_GivesTheLineThroughTwoPoints()
+        {
+            double k, b;
+            CDataCalculate.CalculateKB(2, 10, 8, 24, out k, out b);
+            Assert.Equal(2.0, k, 9);
+            Assert.Equal(4.0, b, 9);
+        }
+    }
+
+    public class TxtFileHelperTests
+    {
+        [Fact]
+        public void WriteFileAppends_CreatFileKeepsWhatIsThere_ReadFileOfNoFileIsNull()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "pridenotests-log.txt");
+            File.Delete(file);
+            Assert.False(txtFileHelper.IsFileExist(file));
+            Assert.Null(txtFileHelper.ReadFile(file));
+            txtFileHelper.CreatFile(file);
+            txtFileHelper.WriteFile(file, "first\n");
+            txtFileHelper.CreatFile(file);
+            txtFileHelper.WriteFile(file, "second\n");
+            Assert.True(txtFileHelper.IsFileExist(file));
+            Assert.Equal(new[] { "first", "second" }, txtFileHelper.ReadFile(file));
+        }
+    }
+
+    /// SerialHelper on the program's end of the pty, with the tests on the controller's end.
+    public class SerialHelperTests
+    {
+        static byte[] Received(int count)
+        {
+            Helpers.Until(() => Helpers.ControllerEnd.BytesToRead >= count, count + " bytes");
+            byte[] got = new byte[Helpers.ControllerEnd.BytesToRead];
+            Helpers.ControllerEnd.Read(got, 0, got.Length);
+            return got;
+        }
+
+        [Fact]
+        public void HexTextAndBytes_GoOutAndComeBack()
+        {
+            Helpers.Begin();
+            SerialPort port = new SerialPort();
+            Assert.True(SerialHelper.InitialSerialPort(port, Helpers.Port, 9600));
+            SerialHelper.SendData(port, "AA 55 00 5A A5 FF", true);
+            Assert.Equal(new byte[] { 0xAA, 0x55, 0x00, 0x5A, 0xA5, 0xFF }, Received(6));
+            SerialHelper.SendData(port, new byte[] { 1, 2, 0xFE });
+            Assert.Equal(new byte[] { 1, 2, 0xFE }, Received(3));
+
+            Helpers.ControllerEnd.Write(new byte[] { 0xAA, 0x55, 0x80, 0x0a }, 0, 4);
+            Helpers.Until(() => port.BytesToRead == 4, "the reply");
+            Assert.Equal("AA55800A", SerialHelper.ReadData(port, true));
+            Helpers.ControllerEnd.Write(new byte[] { 7, 0x7F }, 0, 2);
+            Helpers.Until(() => port.BytesToRead == 2, "the reply");
+            Assert.Equal(new byte[] { 7, 0x7F }, SerialHelper.ReadDataByte(port));
+
+            Assert.True(SerialHelper.CloseSerialPort(port));
+            SerialHelper.SendData(port, "AA 55", true);
+            Thread.Sleep(100);
+            Assert.Equal(0, Helpers.ControllerEnd.BytesToRead);
         }
     }
 }

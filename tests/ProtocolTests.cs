@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using PRIDENO.WinformApplication.Common;
 using PRIDENO.WinformApplication.Methods;
@@ -35,86 +36,86 @@ namespace PRIDENO.Tests
             }
         }
 
-        /// A dialog's own port, its receive handler run on a reply, then the port closed.
-        static void DialogReply(Form dialog, params byte[] frame)
+        static string Status(Form dialog)
         {
-            Reply(dialog, Get<Frm_Main>(dialog, "frmmain").sPortRS232, frame);
-        }
-
-        static void Close(Form dialog)
-        {
-            Frm_Main main = Get<Frm_Main>(dialog, "frmmain");
-            main.sPortRS232.Close();
-            main.Dispose();
-            dialog.Dispose();
+            return Get<ToolStripStatusLabel>(dialog, "tstripLbl通讯状态").Text;
         }
 
         [Fact]
-        public void BatteryCount_ReadReplyShowsTheCount()
+        public void BatteryCount_ReadsAndWritesTheCycleCount()
         {
-            FrmBatCount dialog = new FrmBatCount();
-            Set(dialog, "readParamFlag", 1);
-            DialogReply(dialog, Frame(0x81, 0, 0x1A, 0x02, 0x2C, 0x01));
-            Assert.Equal(EReceiveState.数据收到, CReceiveState.ReceiveState读取26内容);
-            Assert.Equal("300", Get<TextBox>(dialog, "txtBatCount").Text);
-            Close(dialog);
+            WithDialog(new FrmBatCount(), dialog =>
+            {
+                TextBox count = Get<TextBox>(dialog, "txtBatCount");
+                // Little-endian: 2C 01 is 300.
+                Expect(Bytes(SerialSendData.serialSendData读出26数据), Frame(0x81, 0, 0x1A, 0x02, 0x2C, 0x01));
+                Idle(dialog);
+                Assert.Equal("300", count.Text);
+                count.Text = "301";
+                Call(dialog, "btn确定_Click", null, EventArgs.Empty);
+                Expect(Frame(0x06, 0, 0x1A, 0x02, 0x2D, 0x01), Frame(0x86, 0, 0x1A, 0x02, 0x2D, 0x01));
+                Idle(dialog);
+                Assert.Equal("电池循环数写入成功！", Status(dialog));
+            });
+        }
+
+        [Theory]
+        [InlineData(typeof(FrmBatSerial), "txtBatSerial", 0x18)]
+        [InlineData(typeof(FrmCtrlSerial), "txtCtrlSerial", 0x19)]
+        public void SerialDialogs_ReadAndWriteTheirOwnSerial(Type type, string box, byte address)
+        {
+            WithDialog((Form)Activator.CreateInstance(type), dialog =>
+            {
+                TextBox serial = Get<TextBox>(dialog, box);
+                Expect(Frame(0x01, 0, address, 0x10), Frame(new byte[] { 0x81, 0, address, 0x10 }.Concat(Ascii("SN01234567890XYZ")).ToArray()));
+                Idle(dialog);
+                Assert.Equal("SN01234567890XYZ", serial.Text);
+                serial.Text = "SN01234567890ABC";
+                Call(dialog, "btn确定_Click", null, EventArgs.Empty);
+                byte[] written = Ascii("SN01234567890ABC");
+                Expect(Frame(new byte[] { 0x06, 0, address, 0x10 }.Concat(written).ToArray()), Frame(new byte[] { 0x86, 0, address, 0x10 }.Concat(written).ToArray()));
+                Idle(dialog);
+                Assert.EndsWith("序列号写入成功！", Status(dialog));
+            });
         }
 
         [Fact]
-        public void BatterySerial_ReadReplyShowsTheSerial()
+        public void BatteryVoltage_ShowsTheVoltageAndStepsItUpAndDown()
         {
-            FrmBatSerial dialog = new FrmBatSerial();
-            Set(dialog, "readParamFlag", 1);
-            DialogReply(dialog, Frame(new byte[] { 0x81, 0, 0x18, 0x10 }.Concat(Ascii("BAT0123456789XYZ")).ToArray()));
-            Assert.Equal(EReceiveState.数据收到, CReceiveState.ReceiveState读取24内容);
-            Assert.Equal("BAT0123456789XYZ", Get<TextBox>(dialog, "txtBatSerial").Text);
-            Close(dialog);
+            WithDialog(new FrmBatVol(), dialog =>
+            {
+                Expect(Bytes(SerialSendData.serialSendData读出4电池电压数据), Frame(0x81, 0, 0x04, 0x02, 0x0B, 0x02));
+                Until(() => Get<Label>(dialog, "lblVol").Text == "52.3", "the voltage");
+                // A step waits for its acknowledgement on the UI thread, so the controller answers
+                // from another thread.
+                Task answer = Task.Run(() => Expect(Bytes(SerialSendData.serialSendData电池加), new byte[] { 0xAA, 0x55, 0x86, 0x00, 0x86 }));
+                Call(dialog, "btnAdd_Click", null, EventArgs.Empty);
+                answer.Wait();
+                Assert.Equal(EReceiveState.数据收到, CReceiveState.ReceiveState电池增加);
+                Assert.Equal(EReceiveState.数据未收到, CReceiveState.ReceiveState电池减少);
+                answer = Task.Run(() => Expect(Bytes(SerialSendData.serialSendData电池减), new byte[] { 0xAA, 0x55, 0x86, 0x00, 0x86 }));
+                Call(dialog, "btnReduce_Click", null, EventArgs.Empty);
+                answer.Wait();
+                Assert.Equal(EReceiveState.数据收到, CReceiveState.ReceiveState电池减少);
+                Until(() => Said.Count == 0, "no message");
+            });
         }
 
         [Fact]
-        public void ControllerSerial_ReadAndWriteRepliesAtAddress19()
+        public void Brand_ReadsTheCodeAndWritesTheChosenOne()
         {
-            FrmCtrlSerial dialog = new FrmCtrlSerial();
-            Set(dialog, "readParamFlag", 1);
-            DialogReply(dialog, Frame(new byte[] { 0x81, 0, 0x18, 0x10 }.Concat(Ascii("BAT0123456789XYZ")).ToArray()));
-            Assert.Equal("", Get<TextBox>(dialog, "txtCtrlSerial").Text);
-            DialogReply(dialog, Frame(new byte[] { 0x81, 0, 0x19, 0x10 }.Concat(Ascii("CTL0123456789XYZ")).ToArray()));
-            Assert.Equal(EReceiveState.数据收到, CReceiveState.ReceiveState读取25内容);
-            Assert.Equal("CTL0123456789XYZ", Get<TextBox>(dialog, "txtCtrlSerial").Text);
-
-            CReceiveState.ReceiveState写入序列号 = EReceiveState.数据未收到;
-            Set(dialog, "writeParamFlag", 1);
-            DialogReply(dialog, Frame(new byte[] { 0x86, 0, 0x19, 0x10 }.Concat(Ascii("CTL0123456789XYZ")).ToArray()));
-            Assert.Equal(EReceiveState.数据收到, CReceiveState.ReceiveState写入序列号);
-            Close(dialog);
-        }
-
-        [Fact]
-        public void BatteryVoltage_ShowsTheVoltageAndTakesTheStepAcknowledgement()
-        {
-            FrmBatVol dialog = new FrmBatVol();
-            Set(dialog, "startRead4DataFlag", 1);
-            DialogReply(dialog, Frame(0x81, 0, 0x04, 0x02, 0x2C, 0x01));
-            Assert.Equal(30.0, double.Parse(Get<Label>(dialog, "lblVol").Text), 6);
-
-            CReceiveState.ReceiveState电池增加 = EReceiveState.数据未收到;
-            Set(dialog, "startRead4DataFlag", 0);
-            Set(dialog, "batAddFlag", 1);
-            DialogReply(dialog, 0xAA, 0x55, 0x86, 0x00, 0x86);
-            Assert.Equal(EReceiveState.数据收到, CReceiveState.ReceiveState电池增加);
-            Assert.Equal(EReceiveState.数据未收到, CReceiveState.ReceiveState电池减少);
-            Close(dialog);
-        }
-
-        [Fact]
-        public void Brand_ReadReplyGivesTheBrandCode()
-        {
-            FrmBrand dialog = new FrmBrand();
-            Set(dialog, "readParamFlag", 1);
-            DialogReply(dialog, Frame(0x81, 0, 0x1C, 0x01, 0x02));
-            Assert.Equal(EReceiveState.数据收到, CReceiveState.ReceiveStateReadBrand);
-            Assert.Equal(2, Get<int>(dialog, "brandCode"));
-            Close(dialog);
+            WithDialog(new FrmBrand(), dialog =>
+            {
+                ComboBox brand = Get<ComboBox>(dialog, "cmbBrand");
+                Expect(Bytes(SerialSendData.serialSendDataReadBrand), Frame(0x81, 0, 0x1C, 0x01, 0x02));
+                Idle(dialog);
+                Assert.Equal("青岳", brand.Text);
+                brand.SelectedIndex = 1;
+                Call(dialog, "btn确定_Click", null, EventArgs.Empty);
+                Expect(Frame(0x06, 0, 0x1C, 0x01, 0x01), Frame(0x86, 0, 0x1C, 0x01, 0x01));
+                Idle(dialog);
+                Assert.Equal("控制器品牌写入成功！", Status(dialog));
+            });
         }
     }
 }
