@@ -110,6 +110,7 @@ namespace PRIDENO.Tests
         public static void Idle(Form form)
         {
             Until(() => !Get<Thread>(form, "thAutoTest").IsAlive, "the worker to end");
+            Application.DoEvents();
         }
 
         public static byte[] Bytes(string hex)

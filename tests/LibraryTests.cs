@@ -1,6 +1,8 @@
 using System.IO;
 using System.IO.Ports;
 using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using PRIDENO.WinformApplication.Common;
 using PRIDENO.WinformApplication.Methods;
@@ -61,6 +63,25 @@ namespace PRIDENO.Tests
         public void WholeNumberPattern(string text, bool matches)
         {
             Assert.Equal(matches, Regex.IsMatch(text, CRegular.regex整数));
+        }
+    }
+
+    public class CChangeControlTests
+    {
+        [Fact]
+        public void AChangeFromAWorker_DoesNotWaitForABusyUIThread()
+        {
+            using (Form form = new Form())
+            {
+                Label label = new Label();
+                form.Controls.Add(label);
+                form.Show();
+                // This thread is the UI thread and pumps nothing while it waits: a receive handler
+                // that waited for it here would hold up the next reply.
+                Task change = Task.Run(() => CChangeControl.ChangeLabelText(label, "52.4"));
+                Assert.True(change.Wait(2000));
+                Helpers.Until(() => label.Text == "52.4", "the change");
+            }
         }
     }
 

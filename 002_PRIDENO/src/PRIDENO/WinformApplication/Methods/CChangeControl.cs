@@ -1,7 +1,9 @@
 /*
  * Changes controls and shows message boxes for the forms. The forms call these from worker and
- * serial-port threads, so every change runs on the control's own thread through Invoke when
- * InvokeRequired, and directly otherwise.
+ * serial-port threads, so every change is handed to the control's own thread when
+ * InvokeRequired, and runs directly otherwise. A change is posted (BeginInvoke) and not waited
+ * for: a receive handler must not wait for a UI thread that is itself waiting for that handler's
+ * next reply, as FrmBatVol's +/- steps do. A message box from a worker waits for its answer.
  */
 using System;
 using System.Drawing;
@@ -11,11 +13,11 @@ namespace PRIDENO.WinformApplication.Methods
 {
     public static class CChangeControl
     {
-        private static void InUI(Control ctrl, Action change)
+        private static void InUI(Control ctrl, Action change, bool wait = false)
         {
             if (ctrl.InvokeRequired)
             {
-                ctrl.Invoke(change);
+                if (wait) ctrl.Invoke(change); else ctrl.BeginInvoke(change);
             }
             else
             {
@@ -96,7 +98,7 @@ namespace PRIDENO.WinformApplication.Methods
         /// 在工作线程中经窗体弹出提示框
         public static void MsgboxInTread(Form form, string text, MsgboxType type = MsgboxType.Warning)
         {
-            InUI(form, () => MsgboxInUI(form, text, type));
+            InUI(form, () => MsgboxInUI(form, text, type), true);
         }
 
         private static string MsgCaption(MsgboxType type)
