@@ -69,7 +69,7 @@ case "${1:-}" in
     source stubs/serial/pty.sh
     mono "$controller/Controller.exe" "$PRIDENO_CONTROLLER" &
     CONTROLLER=$!
-    cd "$app" && mono SerialEvents.exe
+    cd "$app" && mono SerialEvents.exe "${@:2}"
     ;;
   example)
     [ -f "$example/LibraryExample.exe" ] && [ -f "$controller/Controller.exe" ] || build
