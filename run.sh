@@ -52,6 +52,13 @@ cleanup() {
 }
 trap cleanup EXIT
 
+# The pty pair with the stand-in controller on its far end.
+line() {
+  source stubs/serial/pty.sh
+  mono "$controller/Controller.exe" "$PRIDENO_CONTROLLER" &
+  CONTROLLER=$!
+}
+
 export MONO_IOMAP=all
 case "${1:-}" in
   test)
@@ -66,16 +73,12 @@ case "${1:-}" in
   start)
     [ -f "$app/SerialEvents.exe" ] && [ -f "$controller/Controller.exe" ] || build
     display
-    source stubs/serial/pty.sh
-    mono "$controller/Controller.exe" "$PRIDENO_CONTROLLER" &
-    CONTROLLER=$!
+    line
     cd "$app" && mono SerialEvents.exe "${@:2}"
     ;;
   example)
     [ -f "$example/LibraryExample.exe" ] && [ -f "$controller/Controller.exe" ] || build
-    source stubs/serial/pty.sh
-    mono "$controller/Controller.exe" "$PRIDENO_CONTROLLER" &
-    CONTROLLER=$!
+    line
     mono "$example/LibraryExample.exe" "${@:2}"
     ;;
   *)

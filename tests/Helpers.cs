@@ -73,11 +73,6 @@ namespace PRIDENO.Tests
             return (T)FieldOf(o, name).GetValue(o);
         }
 
-        public static void Set(object o, string name, object value)
-        {
-            FieldOf(o, name).SetValue(o, value);
-        }
-
         public static void Call(object o, string name, params object[] args)
         {
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
