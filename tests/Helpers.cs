@@ -34,17 +34,17 @@ namespace PRIDENO.Tests
         }
 
         /// The config.ini that the program reads beside itself.
-        public static void WriteConfig(string isCheckPorts)
+        public static void WriteConfig(string isCheckPorts, string port = null)
         {
-            File.WriteAllText(Config.Replace('\\', '/'), "[SerialPortInfo]\n串口1=" + Port + "\n波特率1=9600\n[Param]\nisCheckPorts=" + isCheckPorts +
+            File.WriteAllText(Config.Replace('\\', '/'), "[SerialPortInfo]\n串口1=" + (port ?? Port) + "\n波特率1=9600\n[Param]\nisCheckPorts=" + isCheckPorts +
                 "\nPassword=abc123\n[ParamSet]\n车型模式=M2\n电池串数=16\n轮胎高度=130\n");
         }
 
         /// Readies config.ini, the controller's end and the message boxes' answers for a test on
         /// this thread.
-        public static void Begin()
+        public static void Begin(string port = null)
         {
-            WriteConfig("0");
+            WriteConfig("0", port);
             if (!ControllerEnd.IsOpen) ControllerEnd.Open();
             ControllerEnd.DiscardInBuffer();
             Said.Clear();
@@ -127,10 +127,11 @@ namespace PRIDENO.Tests
         }
 
         /// Shows a dialog the way the main form does (its Load opens the port and starts the
-        /// read), and closes it afterwards, checking that it hands the port back.
-        public static void WithDialog<T>(T dialog, Action<T> steps) where T : Form
+        /// read), and closes it afterwards, checking that it hands the port back. A port named here
+        /// stands in config.ini instead of the pty.
+        public static void WithDialog<T>(T dialog, Action<T> steps, string port = null) where T : Form
         {
-            Begin();
+            Begin(port);
             bool back = false;
             dialog.GetType().GetEvent("BackMainFormEventHandler").AddEventHandler(dialog,
                 Delegate.CreateDelegate(dialog.GetType().GetNestedType("BackMainForm"), (Action)(() => back = true), "Invoke"));

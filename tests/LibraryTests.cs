@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.IO.Ports;
 using System.Threading;
 using System.Threading.Tasks;
@@ -46,6 +47,9 @@ namespace PRIDENO.Tests
         public void ReadSections_ListsEverySection()
         {
             Assert.Equal(new[] { "SerialPortInfo", "Param" }, IniFileHelper.ReadSections(ini));
+            // Names past the first 1024 bytes are listed too.
+            File.WriteAllText(Path.Combine(dir, "t.ini"), string.Concat(Enumerable.Range(0, 100).Select(i => "[Section" + i.ToString("D12") + "]\n")));
+            Assert.Equal(100, IniFileHelper.ReadSections(ini).Count);
         }
 
         [Fact]
@@ -53,6 +57,8 @@ namespace PRIDENO.Tests
         {
             Assert.Equal(new[] { "串口1", "波特率1" }, IniFileHelper.ReadSingleSection("SerialPortInfo", ini));
             Assert.Empty(IniFileHelper.ReadSingleSection("None", ini));
+            File.WriteAllText(Path.Combine(dir, "t.ini"), "[Many]\n" + string.Concat(Enumerable.Range(0, 100).Select(i => "Key" + i.ToString("D16") + "=1\n")));
+            Assert.Equal(100, IniFileHelper.ReadSingleSection("Many", ini).Count);
         }
 
         [Theory]
@@ -105,6 +111,12 @@ namespace PRIDENO.Tests
             CDataCalculate.CalculateKB(2, 10, 8, 24, out k, out b);
             Assert.Equal(2.0, k, 9);
             Assert.Equal(4.0, b, 9);
+            // Two points with the same x give no line: the error is shown and both stay 0.
+            Helpers.Begin();
+            CDataCalculate.CalculateKB(3, 3, 8, 24, out k, out b);
+            Assert.Equal(new[] { "输入的参数有误！" }, Helpers.Said);
+            Assert.Equal(0.0, k);
+            Assert.Equal(0.0, b);
         }
     }
 

@@ -113,7 +113,7 @@ namespace PRIDENO.Tests
                 Assert.Equal("正在实时读取数据...", Status(main, "tstripLbl通讯状态"));
                 Assert.True(Get<ToolStripButton>(main, "tsbtnSpeedLimit").Enabled);
 
-                // Back from a dialog the port is reopened, the handler added once more, and the
+                // Back from a dialog the port is reopened, the handler attached again, and the
                 // start runs again.
                 Call(main, "frmbatserial_BackMainFormEventHandler");
                 Expect(Bytes(SerialSendData.serialSendData握手), handshakeReply);
@@ -143,6 +143,18 @@ namespace PRIDENO.Tests
                     new[] { "txt电池串数", "txt电池容量", "txt电机极对", "txt中置速比2", "txt轮胎型号3", "txt轮胎型号1", "txt轮胎型号2", "txt速度校正" }
                         .Select(name => Get<TextBox>(main, name).Text));
 
+                // A material typed in that is none of the items fails the write, which says so and
+                // gives the button back; an empty number box is refused.
+                Get<ComboBox>(main, "cmd电芯材质").SelectedIndex = -1;
+                Call(main, "btn写入参数_Click", null, EventArgs.Empty);
+                Idle(main);
+                Assert.Equal(new[] { "配置参数读取成功！", "配置参数写入失败！" }, Said);
+                Assert.True(Get<Button>(main, "btn写入参数").Enabled);
+                Get<ComboBox>(main, "cmd电芯材质").SelectedIndex = 0;
+                Get<TextBox>(main, "txt电池串数").Text = "";
+                Call(main, "btn写入参数_Click", null, EventArgs.Empty);
+                Assert.Equal("请输入数字！", Said.Last());
+
                 // 写入参数 with 16 cells: the same fields in the same order, and saved to config.ini.
                 Get<TextBox>(main, "txt电池串数").Text = "16";
                 Call(main, "btn写入参数_Click", null, EventArgs.Empty);
@@ -151,6 +163,17 @@ namespace PRIDENO.Tests
                 Idle(main);
                 Assert.Contains("配置参数写入成功！", Said);
                 Assert.Equal("16", IniFileHelper.ReadValue("ParamSet", "电池串数", Config));
+
+                // U1D shows three default gears; 高速 is sent as 03.
+                Get<ComboBox>(main, "cmd车型模式").SelectedIndex = 5;
+                ComboBox gear = Get<ComboBox>(main, "cmd默认档位");
+                gear.SelectedIndex = gear.Items.Count - 1;
+                Assert.Equal("高速", gear.Text);
+                Call(main, "btn写入参数_Click", null, EventArgs.Empty);
+                settings[0] = 6;
+                settings[2] = 3;
+                Expect(Frame(new byte[] { 0x06, 0, 0x0A, 0x12 }.Concat(settings).ToArray()), Frame(new byte[] { 0x86, 0, 0x0A, 0x12 }.Concat(settings).ToArray()));
+                Idle(main);
 
                 // Factory mode's 发送 writes the serial, then reads the product info again.
                 Get<TextBox>(main, "txtSN").Text = "SD21-00000000429";

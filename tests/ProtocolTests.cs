@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -51,12 +53,40 @@ namespace PRIDENO.Tests
                 Expect(Bytes(SerialSendData.serialSendData读出26数据), Frame(0x81, 0, 0x1A, 0x02, 0x2C, 0x01));
                 Idle(dialog);
                 Assert.Equal("300", count.Text);
+                // A count that is no number, or does not fit in two bytes, is refused.
+                foreach (string wrong in new[] { "abc", "65536" })
+                {
+                    count.Text = wrong;
+                    Call(dialog, "btn确定_Click", null, EventArgs.Empty);
+                    Assert.Equal(new[] { "请输入0-65535的整数！" }, Said);
+                    Said.Clear();
+                }
                 count.Text = "301";
                 Call(dialog, "btn确定_Click", null, EventArgs.Empty);
                 Expect(Frame(0x06, 0, 0x1A, 0x02, 0x2D, 0x01), Frame(0x86, 0, 0x1A, 0x02, 0x2D, 0x01));
                 Idle(dialog);
                 Assert.Equal("电池循环数写入成功！", Status(dialog));
             });
+        }
+
+        [Fact]
+        public void BatteryCount_WritesThroughAPortThatOpensOnlyAtTheClick()
+        {
+            // The configured port is not there when the dialog loads, and is plugged in before
+            // the click.
+            string later = Path.Combine(Path.GetTempPath(), "pridenotests-port");
+            File.Delete(later);
+            WithDialog(new FrmBatCount(), dialog =>
+            {
+                Assert.Equal(new[] { " 串口" + later + "打开失败！" }, Said);
+                Process.Start("ln", "-s " + Port + " " + later).WaitForExit();
+                Get<TextBox>(dialog, "txtBatCount").Text = "301";
+                Call(dialog, "btn确定_Click", null, EventArgs.Empty);
+                Expect(Frame(0x06, 0, 0x1A, 0x02, 0x2D, 0x01), Frame(0x86, 0, 0x1A, 0x02, 0x2D, 0x01));
+                Idle(dialog);
+                Assert.Equal("电池循环数写入成功！", Status(dialog));
+            }, later);
+            File.Delete(later);
         }
 
         [Theory]

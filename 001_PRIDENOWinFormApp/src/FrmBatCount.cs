@@ -208,12 +208,20 @@ namespace PRIDENO.WinFormApp
                 txtBatCount.Focus();
                 return;
             }
+            int count;
+            if (!int.TryParse(txtBatCount.Text, out count) || count < 0 || count > 65535)
+            {
+                CChangeControl.Msgbox("请输入0-65535的整数！");
+                txtBatCount.Focus();
+                return;
+            }
 
             if (!frmmain.sPortRS232.IsOpen)
             {
                 try
                 {
                     frmmain.sPortRS232.Open();
+                    frmmain.sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS485_DataReceived);
                 }
                 catch
                 {
@@ -222,13 +230,16 @@ namespace PRIDENO.WinFormApp
                 }
             }
             
-            // The read pass is switched off so that the new AutoTest thread only writes.
+            // A read still retrying is stopped, and the read pass is switched off so that the new
+            // AutoTest thread only writes.
+            if (thAutoTest != null)
+                thAutoTest.Abort();
             writeParamFlag = 1;
             write26DataFlag = 0;
             readParamFlag = 0;
             readParamFlag = 0;
             // The value goes low byte first. For example, 300 becomes "012C" and is sent as "2C
-            // 01". Convert.ToInt32 throws on text that is not a number.
+            // 01"; the check above keeps it within two bytes.
             strSendBatCount = Convert.ToInt32(txtBatCount.Text).ToString("X4").Substring(2, 2) + " " + Convert.ToInt32(txtBatCount.Text).ToString("X4").Substring(0, 2);
             // The checksum is 0x22 plus both value bytes. For 300: 0x22+0x2C+0x01 = 0x4F.
             int checktemp = 0x22 + Convert.ToInt32(strSendBatCount.Substring(0, 2), 16) + Convert.ToInt32(strSendBatCount.Substring(3, 2), 16);
@@ -257,6 +268,7 @@ namespace PRIDENO.WinFormApp
                 thAutoTest.Abort();
             //关闭串口
             frmmain.sPortRS232.Close();
+            frmmain.Dispose();
 
             // This throws if no handler is attached.
             BackMainFormEventHandler();

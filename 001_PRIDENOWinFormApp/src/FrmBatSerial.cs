@@ -218,6 +218,7 @@ namespace PRIDENO.WinFormApp
                 try
                 {
                     frmmain.sPortRS232.Open();
+                    frmmain.sPortRS232.DataReceived += sPortRS485_DataReceived;
                 }
                 catch
                 {
@@ -248,7 +249,12 @@ namespace PRIDENO.WinFormApp
                 serialFrame += Convert.ToString(iValue, 16) + " ";
             }
 
-            // Switching to write mode keeps the new worker from repeating the read phase.
+            // A read still retrying is stopped, and switching to write mode keeps the new worker
+            // from repeating the read phase.
+            if (thAutoTest != null)
+            {
+                thAutoTest.Abort();
+            }
             writeParamFlag = 1;
             write24DataFlag = 0;
             readParamFlag = 0;
@@ -272,6 +278,7 @@ namespace PRIDENO.WinFormApp
                 thAutoTest.Abort();
             }
             frmmain.sPortRS232.Close();
+            frmmain.Dispose();
             BackMainFormEventHandler();
         }
 

@@ -218,6 +218,7 @@ namespace PRIDENO.WinFormApp
         {
             timerSendData.Enabled = false;
             frmmain.sPortRS232.Close();
+            frmmain.Dispose();
             BackMainFormEventHandler();
         }
 

@@ -174,9 +174,9 @@ namespace PRIDENO.WinFormApp
             if (readBrandDataFlag == 0 && readParamFlag == 1 && n == 8 && buf[0] == 0xAA && buf[1] == 0x55 && buf[2] == 0x81 && buf[3] == 0x00 && buf[4] == 0x1C && buf[5] == 0x01)
             {
                 // Read reply 0x81 with address 0x1C and length 1. buf[6] holds the brand code.
-                CReceiveState.ReceiveStateReadBrand = EReceiveState.数据收到;    //在别的类中用它来判断终端是否产生响应
                 //获取品牌代码
                 brandCode = Convert.ToInt32(buf[6]);
+                CReceiveState.ReceiveStateReadBrand = EReceiveState.数据收到;    //在别的类中用它来判断终端是否产生响应
                 readBrandDataFlag = 1;
                 return;
             }
@@ -199,6 +199,7 @@ namespace PRIDENO.WinFormApp
                 try
                 {
                     frmmain.sPortRS232.Open();
+                    frmmain.sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS485_DataReceived);
                 }
                 catch
                 {
@@ -207,8 +208,9 @@ namespace PRIDENO.WinFormApp
                 }
             }
 
-            // An empty selection is rejected before any flags change or any thread starts.
-            if (String.IsNullOrEmpty(cmbBrand.Text.Trim()))
+            // An empty selection, or text that is none of the items, is rejected before any flags
+            // change or any thread starts.
+            if (String.IsNullOrEmpty(cmbBrand.Text.Trim()) || cmbBrand.SelectedIndex < 0)
             {
                 CChangeControl.MsgboxInUI(this, "请选择品牌！");
                 cmbBrand.Focus();
@@ -217,6 +219,9 @@ namespace PRIDENO.WinFormApp
 
             // The checksum base for the 0x1C write frame. The brand code is added to it below.
             int checktemp = 0x23;
+            // A read still retrying is stopped so that only the new thread uses the port.
+            if (thAutoTest != null)
+                thAutoTest.Abort();
             writeParamFlag = 1;
             writeBrandDataFlag = 0;
             readParamFlag = 0;
@@ -243,6 +248,7 @@ namespace PRIDENO.WinFormApp
             if (thAutoTest != null)
                 thAutoTest.Abort();
             frmmain.sPortRS232.Close();
+            frmmain.Dispose();
 
             BackMainFormEventHandler();
         }

@@ -155,6 +155,7 @@ namespace PRIDENO.WinFormApp
                 try
                 {
                     frmmain.sPortRS232.Open();
+                    frmmain.sPortRS232.DataReceived += sPortRS485_DataReceived;
                 }
                 catch
                 {
@@ -180,6 +181,10 @@ namespace PRIDENO.WinFormApp
                 serialFrame += stirngValues[i].ToString("X2") + " ";
             }
 
+            if (thAutoTest != null)
+            {
+                thAutoTest.Abort();
+            }
             writeParamFlag = 1;
             write25DataFlag = 0;
             readParamFlag = 0;
@@ -197,6 +202,7 @@ namespace PRIDENO.WinFormApp
                 thAutoTest.Abort();
             }
             frmmain.sPortRS232.Close();
+            frmmain.Dispose();
             BackMainFormEventHandler();
         }
 

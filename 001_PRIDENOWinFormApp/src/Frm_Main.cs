@@ -31,7 +31,7 @@ namespace PRIDENO.WinFormApp
         double softwareVer = 0;  //软件版本
         double hardwareVer = 0;  //硬件版本
         string strProductSN = "";//产品序列号
-        string pattern = @"^[+]?\d*\.?\d*$";
+        string pattern = @"^([+]?(\d+\.?\d*|\.\d+))?$";
         double baterryVol = 0;   //电池电压
         double dischargeCurr = 0;//电池放电电流
         int MotSpeed = 0;        //电机速度
@@ -690,7 +690,12 @@ namespace PRIDENO.WinFormApp
                         CChangeControl.EnableBtn(btn写入参数, true);
                     }
                 }
-                catch { }
+                catch (Exception ex) when (!(ex is ThreadAbortException))
+                {
+                    CChangeControl.EnableBtn(btn写入参数, true);
+                    CChangeControl.ChangeStatusStripText(sStrip, tstripLbl通讯状态, "配置参数写入失败！");
+                    CChangeControl.MsgboxInTread(this, "配置参数写入失败！", MsgboxType.Error);
+                }
 
                 //写入序列号
                 try
@@ -1045,8 +1050,9 @@ namespace PRIDENO.WinFormApp
             try
             {
                 // If thAutoTest is still null, the NullReferenceException is swallowed by the
-                // catch.
+                // catch. The refresh thread of an earlier start is stopped too.
                 if (thAutoTest.IsAlive) thAutoTest.Abort();
+                thRefreshUI.Abort();
             }
             catch { }
 
@@ -1154,6 +1160,7 @@ namespace PRIDENO.WinFormApp
             }
             serialOpenFlag = true;
             this.tstripLbl.Text = strSerialPort + "已打开";
+            sPortRS232.DataReceived -= new SerialDataReceivedEventHandler(sPortRS485_DataReceived);
             sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS485_DataReceived);
             tsbtnStart_Click(null, null);
         }
@@ -1215,7 +1222,7 @@ namespace PRIDENO.WinFormApp
                 case 3: strSendPUnlockMode = "04"; break;
             }
             //类似L1E体制默认档位，实际是低速，高速，不存在中速
-            if (cmd车型模式.SelectedIndex == 2 || cmd车型模式.SelectedIndex == 3 || cmd车型模式.SelectedIndex == 5)
+            if (cmd车型模式.SelectedIndex == 2 || cmd车型模式.SelectedIndex == 3)
             {
                 switch (cmd默认档位.SelectedIndex)
                 {
@@ -1235,22 +1242,30 @@ namespace PRIDENO.WinFormApp
             // Values are sent as hex text for SerialHelper.SendData. One-byte fields use X2.
             // Two-byte fields are written low byte first: a capacity of 100 gives "0064", which is
             // sent as "64 00".
-            strSendBatNum = Convert.ToInt32(txt电池串数.Text).ToString("X2");
-            strSendBatCapacity = Convert.ToInt32(txt电池容量.Text).ToString("X4").Substring(2, 2) + " " +
-                                 Convert.ToInt32(txt电池容量.Text).ToString("X4").Substring(0, 2);
-            strSendMotPoleNum = Convert.ToInt32(txt电机极对.Text).ToString("X2");
-            // txt轮胎型号1 fills the width bytes and txt轮胎型号2 fills the height bytes, matching how the
-            // read path shows tyreWidth in txt轮胎型号1.
-            strSendTyreWidth = Convert.ToInt32(txt轮胎型号1.Text).ToString("X4").Substring(2, 2) + " " +
-                               Convert.ToInt32(txt轮胎型号1.Text).ToString("X4").Substring(0, 2);
-            strSendTyreHeight = Convert.ToInt32(txt轮胎型号2.Text).ToString("X4").Substring(2, 2) + " " +
-                                Convert.ToInt32(txt轮胎型号2.Text).ToString("X4").Substring(0, 2);
-            strSendTyreSize = Convert.ToInt32(txt轮胎型号3.Text).ToString("X2");
-            // The ratio is scaled by 100 to an integer. Entering 2.5 gives 250, "00FA", sent as
-            // "FA 00".
-            strSendgearRatio = Convert.ToInt32(Convert.ToDouble(txt中置速比2.Text) * 100).ToString("X4").Substring(2, 2) + " " +
-                               Convert.ToInt32(Convert.ToDouble(txt中置速比2.Text) * 100).ToString("X4").Substring(0, 2);
-            strSendcorrectCoe = Convert.ToInt32(txt速度校正.Text).ToString("X2");
+            try
+            {
+                strSendBatNum = Convert.ToInt32(txt电池串数.Text).ToString("X2");
+                strSendBatCapacity = Convert.ToInt32(txt电池容量.Text).ToString("X4").Substring(2, 2) + " " +
+                                     Convert.ToInt32(txt电池容量.Text).ToString("X4").Substring(0, 2);
+                strSendMotPoleNum = Convert.ToInt32(txt电机极对.Text).ToString("X2");
+                // txt轮胎型号1 fills the width bytes and txt轮胎型号2 fills the height bytes, matching how the
+                // read path shows tyreWidth in txt轮胎型号1.
+                strSendTyreWidth = Convert.ToInt32(txt轮胎型号1.Text).ToString("X4").Substring(2, 2) + " " +
+                                   Convert.ToInt32(txt轮胎型号1.Text).ToString("X4").Substring(0, 2);
+                strSendTyreHeight = Convert.ToInt32(txt轮胎型号2.Text).ToString("X4").Substring(2, 2) + " " +
+                                    Convert.ToInt32(txt轮胎型号2.Text).ToString("X4").Substring(0, 2);
+                strSendTyreSize = Convert.ToInt32(txt轮胎型号3.Text).ToString("X2");
+                // The ratio is scaled by 100 to an integer. Entering 2.5 gives 250, "00FA", sent as
+                // "FA 00".
+                strSendgearRatio = Convert.ToInt32(Convert.ToDouble(txt中置速比2.Text) * 100).ToString("X4").Substring(2, 2) + " " +
+                                   Convert.ToInt32(Convert.ToDouble(txt中置速比2.Text) * 100).ToString("X4").Substring(0, 2);
+                strSendcorrectCoe = Convert.ToInt32(txt速度校正.Text).ToString("X2");
+            }
+            catch (FormatException)
+            {
+                CChangeControl.MsgboxInUI(this, @"请输入数字！", MsgboxType.Warning);
+                return;
+            }
 
             //开始写参数
             readParamFlag = 0;
@@ -1475,6 +1490,8 @@ namespace PRIDENO.WinFormApp
                 try
                 {
                     sPortRS232.Open();
+                    sPortRS232.DataReceived -= new SerialDataReceivedEventHandler(sPortRS485_DataReceived);
+                    sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS485_DataReceived);
                 }
                 catch
                 {
@@ -1833,6 +1850,7 @@ namespace PRIDENO.WinFormApp
             }
             serialOpenFlag = true;
             this.tstripLbl.Text = strSerialPort + "已打开";
+            sPortRS232.DataReceived -= new SerialDataReceivedEventHandler(sPortRS485_DataReceived);
             sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS485_DataReceived);
             tsbtnStart_Click(null, null);
         }

@@ -39,20 +39,22 @@ namespace PRIDENO.WinformApplication.Methods
             int result = -1;
             // The parameter strCoon hides the static field of the same name, so the caller's
             // database is used here, not the fixed one.
-            OleDbConnection conn = new OleDbConnection(strCoon);
-            conn.Open();
-            if (conn.State == ConnectionState.Open)
+            using (OleDbConnection conn = new OleDbConnection(strCoon))
             {
-                OleDbCommand cmd = new OleDbCommand();
-                cmd.Connection = conn;
-                cmd.CommandType = CommandType.Text;
-                cmd.CommandText = strCmd;
-                // The timeout is in seconds; a statement still running after 10 seconds fails with
-                // an exception.
-                cmd.CommandTimeout = 10;
-                // For INSERT, UPDATE and DELETE this is the number of rows affected, e.g. 1 for a
-                // single-row INSERT; for other statement types ExecuteNonQuery returns -1.
-                result = cmd.ExecuteNonQuery();
+                conn.Open();
+                if (conn.State == ConnectionState.Open)
+                {
+                    OleDbCommand cmd = new OleDbCommand();
+                    cmd.Connection = conn;
+                    cmd.CommandType = CommandType.Text;
+                    cmd.CommandText = strCmd;
+                    // The timeout is in seconds; a statement still running after 10 seconds fails with
+                    // an exception.
+                    cmd.CommandTimeout = 10;
+                    // For INSERT, UPDATE and DELETE this is the number of rows affected, e.g. 1 for a
+                    // single-row INSERT; for other statement types ExecuteNonQuery returns -1.
+                    result = cmd.ExecuteNonQuery();
+                }
             }
             return result;
         }
@@ -66,27 +68,29 @@ namespace PRIDENO.WinformApplication.Methods
         public static int InsertData(string strConn, string strCmd, OleDbParameter[] paras)
         {
             int result = -1;
-            OleDbConnection conn = new OleDbConnection(strConn);
-            conn.Open();
-            if (conn.State == ConnectionState.Open)
+            using (OleDbConnection conn = new OleDbConnection(strConn))
             {
-                OleDbCommand cmd = new OleDbCommand();
-                cmd.Connection = conn;
-                cmd.CommandType = CommandType.Text;
-                cmd.CommandText = strCmd;
-                cmd.CommandTimeout = 10;
-                // OLE DB parameters bind by position to the ? markers in strCmd, not by name, so
-                // paras must be in placeholder order. For "INSERT INTO T (a, b) VALUES (?, ?)",
-                // paras[0] feeds a and paras[1] feeds b. A parameter object can belong to only one
-                // command's collection, so pass new OleDbParameter instances on each call.
-                cmd.Parameters.AddRange(paras);
-                try
+                conn.Open();
+                if (conn.State == ConnectionState.Open)
                 {
-                    // Any exception from the statement is swallowed, so a bad SQL text, a type
-                    // mismatch or a locked file yields -1 here instead of an exception.
-                    result = cmd.ExecuteNonQuery();
+                    OleDbCommand cmd = new OleDbCommand();
+                    cmd.Connection = conn;
+                    cmd.CommandType = CommandType.Text;
+                    cmd.CommandText = strCmd;
+                    cmd.CommandTimeout = 10;
+                    // OLE DB parameters bind by position to the ? markers in strCmd, not by name, so
+                    // paras must be in placeholder order. For "INSERT INTO T (a, b) VALUES (?, ?)",
+                    // paras[0] feeds a and paras[1] feeds b. A parameter object can belong to only one
+                    // command's collection, so pass new OleDbParameter instances on each call.
+                    cmd.Parameters.AddRange(paras);
+                    try
+                    {
+                        // Any exception from the statement is swallowed, so a bad SQL text, a type
+                        // mismatch or a locked file yields -1 here instead of an exception.
+                        result = cmd.ExecuteNonQuery();
+                    }
+                    catch { }
                 }
-                catch { }
             }
             return result;
         }
@@ -101,16 +105,18 @@ namespace PRIDENO.WinformApplication.Methods
             int result = -1;
             // Uses the static strCoon, so deletes always go to the fixed database file, whatever
             // path InsertData was given.
-            OleDbConnection conn = new OleDbConnection(strCoon);
-            conn.Open();
-            if (conn.State == ConnectionState.Open)
+            using (OleDbConnection conn = new OleDbConnection(strCoon))
             {
-                OleDbCommand cmd = new OleDbCommand();
-                cmd.Connection = conn;
-                cmd.CommandType = CommandType.Text;
-                cmd.CommandText = strCmd;
-                cmd.CommandTimeout = 10;
-                result = cmd.ExecuteNonQuery();
+                conn.Open();
+                if (conn.State == ConnectionState.Open)
+                {
+                    OleDbCommand cmd = new OleDbCommand();
+                    cmd.Connection = conn;
+                    cmd.CommandType = CommandType.Text;
+                    cmd.CommandText = strCmd;
+                    cmd.CommandTimeout = 10;
+                    result = cmd.ExecuteNonQuery();
+                }
             }
             return result;
         }
@@ -124,19 +130,21 @@ namespace PRIDENO.WinformApplication.Methods
         public static int DeleteData(string strCmd, OleDbParameter[] paras)
         {
             int result = -1;
-            OleDbConnection conn = new OleDbConnection(strCoon);
-            conn.Open();
-            if (conn.State == ConnectionState.Open)
+            using (OleDbConnection conn = new OleDbConnection(strCoon))
             {
-                OleDbCommand cmd = new OleDbCommand();
-                cmd.Connection = conn;
-                cmd.CommandType = CommandType.Text;
-                cmd.CommandText = strCmd;
-                // Binds positionally, like the parameterized InsertData, but here an execution
-                // error is not caught and reaches the caller.
-                cmd.Parameters.AddRange(paras);
-                cmd.CommandTimeout = 10;
-                result = cmd.ExecuteNonQuery();
+                conn.Open();
+                if (conn.State == ConnectionState.Open)
+                {
+                    OleDbCommand cmd = new OleDbCommand();
+                    cmd.Connection = conn;
+                    cmd.CommandType = CommandType.Text;
+                    cmd.CommandText = strCmd;
+                    // Binds positionally, like the parameterized InsertData, but here an execution
+                    // error is not caught and reaches the caller.
+                    cmd.Parameters.AddRange(paras);
+                    cmd.CommandTimeout = 10;
+                    result = cmd.ExecuteNonQuery();
+                }
             }
             return result;
         }
@@ -150,16 +158,18 @@ namespace PRIDENO.WinformApplication.Methods
         {
             int result = -1;
             // Targets the fixed strCoon database, like DeleteData.
-            OleDbConnection conn = new OleDbConnection(strCoon);
-            conn.Open();
-            if (conn.State == ConnectionState.Open)
+            using (OleDbConnection conn = new OleDbConnection(strCoon))
             {
-                OleDbCommand cmd = new OleDbCommand();
-                cmd.Connection = conn;
-                cmd.CommandType = CommandType.Text;
-                cmd.CommandText = strCmd;
-                cmd.CommandTimeout = 10;
-                result = cmd.ExecuteNonQuery();
+                conn.Open();
+                if (conn.State == ConnectionState.Open)
+                {
+                    OleDbCommand cmd = new OleDbCommand();
+                    cmd.Connection = conn;
+                    cmd.CommandType = CommandType.Text;
+                    cmd.CommandText = strCmd;
+                    cmd.CommandTimeout = 10;
+                    result = cmd.ExecuteNonQuery();
+                }
             }
             return result;
         }
@@ -173,19 +183,21 @@ namespace PRIDENO.WinformApplication.Methods
         public static int UpdateData(string strCmd, OleDbParameter[] paras)
         {
             int result = -1;
-            OleDbConnection conn = new OleDbConnection(strCoon);
-            conn.Open();
-            if (conn.State == ConnectionState.Open)
+            using (OleDbConnection conn = new OleDbConnection(strCoon))
             {
-                OleDbCommand cmd = new OleDbCommand();
-                cmd.Connection = conn;
-                cmd.CommandType = CommandType.Text;
-                cmd.CommandText = strCmd;
-                // Placeholders are filled in the order of paras, so for "UPDATE T SET a = ? WHERE
-                // id = ?" the new value must come first and the key second.
-                cmd.Parameters.AddRange(paras);
-                cmd.CommandTimeout = 10;
-                result = cmd.ExecuteNonQuery();
+                conn.Open();
+                if (conn.State == ConnectionState.Open)
+                {
+                    OleDbCommand cmd = new OleDbCommand();
+                    cmd.Connection = conn;
+                    cmd.CommandType = CommandType.Text;
+                    cmd.CommandText = strCmd;
+                    // Placeholders are filled in the order of paras, so for "UPDATE T SET a = ? WHERE
+                    // id = ?" the new value must come first and the key second.
+                    cmd.Parameters.AddRange(paras);
+                    cmd.CommandTimeout = 10;
+                    result = cmd.ExecuteNonQuery();
+                }
             }
             return result;
         }
@@ -200,22 +212,25 @@ namespace PRIDENO.WinformApplication.Methods
         {
             DataTable dt = new DataTable();
             // Uses the caller's connection string, as the first InsertData overload does.
-            OleDbConnection conn = new OleDbConnection(strCoon);
-            conn.Open();
-            if (conn.State == ConnectionState.Open)
+            using (OleDbConnection conn = new OleDbConnection(strCoon))
             {
-                OleDbCommand cmd = new OleDbCommand();
-                cmd.Connection = conn;
-                cmd.CommandType = CommandType.Text;
-                cmd.CommandText = strCmd;
-                cmd.CommandTimeout = 10;
-                //实例化适配器
-                OleDbDataAdapter adatper = new OleDbDataAdapter(cmd);
-                // Fill builds the DataTable columns from the result schema and adds one row per
-                // record, so a query matching nothing returns a table with columns but zero rows.
-                // Because the connection is already open, Fill leaves it open.
-                adatper.Fill(dt);
-                cmd.ExecuteNonQuery();
+                conn.Open();
+                if (conn.State == ConnectionState.Open)
+                {
+                    OleDbCommand cmd = new OleDbCommand();
+                    cmd.Connection = conn;
+                    cmd.CommandType = CommandType.Text;
+                    cmd.CommandText = strCmd;
+                    cmd.CommandTimeout = 10;
+                    //实例化适配器
+                    OleDbDataAdapter adatper = new OleDbDataAdapter(cmd);
+                    // Fill builds the DataTable columns from the result schema and adds one row per
+                    // record, so a query matching nothing returns a table with columns but zero rows.
+                    // Because the connection is already open, Fill leaves it open until the using
+                    // block closes it.
+                    adatper.Fill(dt);
+                    cmd.ExecuteNonQuery();
+                }
             }
             return dt;
         }
@@ -231,22 +246,24 @@ namespace PRIDENO.WinformApplication.Methods
             DataTable dt = new DataTable();
             // Reads from the fixed strCoon database, while the two-argument overload reads from a
             // caller-supplied one.
-            OleDbConnection conn = new OleDbConnection(strCoon);
-            conn.Open();
-            if (conn.State == ConnectionState.Open)
+            using (OleDbConnection conn = new OleDbConnection(strCoon))
             {
-                OleDbCommand cmd = new OleDbCommand();
-                cmd.Connection = conn;
-                cmd.CommandType = CommandType.Text;
-                cmd.CommandText = strCmd;
-                // Same positional binding as the other parameterized methods: the first element of
-                // paras fills the first ? in strCmd.
-                cmd.Parameters.AddRange(paras);
-                cmd.CommandTimeout = 10;
-                //实例化适配器
-                OleDbDataAdapter adatper = new OleDbDataAdapter(cmd);
-                adatper.Fill(dt);
-                cmd.ExecuteNonQuery();
+                conn.Open();
+                if (conn.State == ConnectionState.Open)
+                {
+                    OleDbCommand cmd = new OleDbCommand();
+                    cmd.Connection = conn;
+                    cmd.CommandType = CommandType.Text;
+                    cmd.CommandText = strCmd;
+                    // Same positional binding as the other parameterized methods: the first element of
+                    // paras fills the first ? in strCmd.
+                    cmd.Parameters.AddRange(paras);
+                    cmd.CommandTimeout = 10;
+                    //实例化适配器
+                    OleDbDataAdapter adatper = new OleDbDataAdapter(cmd);
+                    adatper.Fill(dt);
+                    cmd.ExecuteNonQuery();
+                }
             }
             return dt;
         }
@@ -322,7 +339,7 @@ namespace PRIDENO.WinformApplication.Methods
                 // using the given Jet provider string.
                 adoxCatalog.Create("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + DatabasePath + ";Jet OLEDB:Engine Type=5");//创建说明
             }
-            // This connection is not opened here, because CheckTable opens it itself.
+            // This connection is not opened here, because CheckTable opens and closes it itself.
             OleDbConnection conn = new OleDbConnection(@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + DatabasePath + ";Persist Security Info=False");//访问指定路径的access数据库
             // Only a missing table is created. Calling again with the same name leaves the
             // existing table and its rows untouched, even if its columns differ from this list.
@@ -532,13 +549,15 @@ namespace PRIDENO.WinformApplication.Methods
 
         /// <summary>
         /// Opens the given connection itself, so the caller must pass it closed; Open on an already
-        /// open connection throws InvalidOperationException. The connection is left open on return.
+        /// open connection throws InvalidOperationException. The connection is closed again once
+        /// the table list is read.
         /// </summary>
         public static bool CheckTable(OleDbConnection conn, string tableName)
         {
             conn.Open();
             // 得到Access所有的表
             DataTable table = conn.GetSchema("Tables");
+            conn.Close();
             // TABLE_TYPE='TABLE' keeps only user tables. Doubling single quotes stops a name from
             // ending the filter string early: a name A'B becomes TABLE_NAME='A''B'.
             string tableFilter = string.Format("TABLE_TYPE='TABLE' and TABLE_NAME='{0}'", (tableName ?? string.Empty).Replace("'", "''"));

@@ -71,7 +71,9 @@ namespace PRIDENO.WinformApplication.Methods
             bvalue = 0;
             try{
                 // Fits y = kx + b through (x1,y1) and (x2,y2). For example, (0,4) and (10,24) give
-                // k = 2 and b = 4.
+                // k = 2 and b = 4. A double division by zero would not throw, so equal x values are
+                // sent to the error path here.
+                if (x2 == x1) throw new System.DivideByZeroException();
                 kvalue = (y2 - y1) / (x2-x1);
                 bvalue = y1 - (y2 - y1) / (x2 - x1) * x1;
             }catch{

@@ -97,7 +97,7 @@ namespace PRIDENO.WinformApplication.Methods
             // With a null section the API fills the buffer with section names, each ending in a
             // zero byte. The returned length excludes the final terminator, so the loop below
             // never reads it.
-            uint buffLen = GetPrivateProfileStringA(null, null, null, rep, 1024, strFilePath);
+            uint buffLen = GetPrivateProfileStringA(null, null, null, rep, (uint)rep.Length, strFilePath);
             int start = 0;
             for (int i = 0; i < buffLen; i++)
             {
@@ -122,7 +122,7 @@ namespace PRIDENO.WinformApplication.Methods
             byte[] rep = new byte[65536];
             // With a section but a null key, the API returns that section's key names in the same
             // null-separated form.
-            uint buffLen = GetPrivateProfileStringA(Section, null, null, rep, 1024, iniFilename);
+            uint buffLen = GetPrivateProfileStringA(Section, null, null, rep, (uint)rep.Length, iniFilename);
             int start = 0;
             for (int i = 0; i < buffLen; i++)
             {

@@ -56,8 +56,8 @@ namespace PRIDENO.WinformApplication.Methods
         {
             if (System.IO.File.Exists(filename))
             {
-                // Lines are decoded with the system default encoding.
-                return System.IO.File.ReadAllLines(filename, System.Text.Encoding.Default);
+                // Lines are decoded as GBK, the encoding WriteFile writes.
+                return System.IO.File.ReadAllLines(filename, System.Text.Encoding.GetEncoding("GBK"));
             }
             // A missing file gives null, not an empty array, so callers must check for null.
             return null;
