@@ -240,7 +240,7 @@ namespace PRIDENO.WinFormApp
             readParamFlag = 0;
             // The value goes low byte first. For example, 300 becomes "012C" and is sent as "2C
             // 01"; the check above keeps it within two bytes.
-            strSendBatCount = Convert.ToInt32(txtBatCount.Text).ToString("X4").Substring(2, 2) + " " + Convert.ToInt32(txtBatCount.Text).ToString("X4").Substring(0, 2);
+            strSendBatCount = count.ToString("X4").Substring(2, 2) + " " + count.ToString("X4").Substring(0, 2);
             // The checksum is 0x22 plus both value bytes. For 300: 0x22+0x2C+0x01 = 0x4F.
             int checktemp = 0x22 + Convert.ToInt32(strSendBatCount.Substring(0, 2), 16) + Convert.ToInt32(strSendBatCount.Substring(3, 2), 16);
             // Only the low byte of the checksum is sent. "004F" yields "4F", giving AA 55 06 00 1A
