@@ -9,7 +9,7 @@
 set -eu
 cd "$(dirname "$0")"
 top=$PWD
-app=$top/001_PRIDENOWinFormApp/bin/Debug/net48
+app=$top/PRIDENO.WinFormApp/bin/Debug/net48
 tests=$top/tests/bin/Debug/net48
 controller=$top/stubs/controller/bin/Debug/net48
 example=$top/examples/LibraryExample/bin/Debug/net48
