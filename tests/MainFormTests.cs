@@ -40,7 +40,7 @@ namespace PRIDENO.Tests
             Frm_Main main = new Frm_Main();
             try
             {
-                Call(main, "Form1_Load", null, EventArgs.Empty);
+                Call(main, "Frm_Main_Load", null, EventArgs.Empty);
                 steps(main);
             }
             finally
@@ -63,8 +63,8 @@ namespace PRIDENO.Tests
             Frm_Main main = new Frm_Main();
             try
             {
-                Call(main, "Form1_Load", null, EventArgs.Empty);
-                Assert.Equal("M2", Get<ComboBox>(main, "cmd车型模式").Text);
+                Call(main, "Frm_Main_Load", null, EventArgs.Empty);
+                Assert.Equal("M2", Get<ComboBox>(main, "cmb车型模式").Text);
                 Assert.Equal("16", Get<TextBox>(main, "txt电池串数").Text);
                 Assert.Equal("130", Get<TextBox>(main, "txt轮胎型号1").Text);
                 Assert.Equal(Port + "已打开", Status(main, "tstripLbl"));
@@ -133,24 +133,24 @@ namespace PRIDENO.Tests
                 Expect(Bytes(SerialSendData.serialSendData读出10_23数据), Frame(new byte[] { 0x81, 0, 0x0A, 0x12 }.Concat(settings).ToArray()));
                 Idle(main);
                 Assert.Contains("配置参数读取成功！", Said);
-                Assert.Equal("N1S", Get<ComboBox>(main, "cmd车型模式").Text);
-                Assert.Equal("按P档解除", Get<ComboBox>(main, "cmdP档解锁方式").Text);
-                Assert.Equal("低速", Get<ComboBox>(main, "cmd默认档位").Text);
-                Assert.Equal("三元", Get<ComboBox>(main, "cmd电芯材质").Text);
-                Assert.Equal("第三方电池", Get<ComboBox>(main, "cmd电池类型").Text);
-                Assert.Equal("轮毂电机", Get<ComboBox>(main, "cmd电机类型").Text);
+                Assert.Equal("N1S", Get<ComboBox>(main, "cmb车型模式").Text);
+                Assert.Equal("按P档解除", Get<ComboBox>(main, "cmbP档解锁方式").Text);
+                Assert.Equal("低速", Get<ComboBox>(main, "cmb默认档位").Text);
+                Assert.Equal("三元", Get<ComboBox>(main, "cmb电芯材质").Text);
+                Assert.Equal("第三方电池", Get<ComboBox>(main, "cmb电池类型").Text);
+                Assert.Equal("轮毂电机", Get<ComboBox>(main, "cmb电机类型").Text);
                 Assert.Equal(new[] { "14", "100", "4", "1", "12", "120", "70", "90" },
                     new[] { "txt电池串数", "txt电池容量", "txt电机极对", "txt中置速比2", "txt轮胎型号3", "txt轮胎型号1", "txt轮胎型号2", "txt速度校正" }
                         .Select(name => Get<TextBox>(main, name).Text));
 
                 // A material typed in that is none of the items fails the write, which says so and
                 // gives the button back; an empty number box is refused.
-                Get<ComboBox>(main, "cmd电芯材质").SelectedIndex = -1;
+                Get<ComboBox>(main, "cmb电芯材质").SelectedIndex = -1;
                 Call(main, "btn写入参数_Click", null, EventArgs.Empty);
                 Idle(main);
                 Assert.Equal(new[] { "配置参数读取成功！", "配置参数写入失败！" }, Said);
                 Assert.True(Get<Button>(main, "btn写入参数").Enabled);
-                Get<ComboBox>(main, "cmd电芯材质").SelectedIndex = 0;
+                Get<ComboBox>(main, "cmb电芯材质").SelectedIndex = 0;
                 Get<TextBox>(main, "txt电池串数").Text = "";
                 Call(main, "btn写入参数_Click", null, EventArgs.Empty);
                 Assert.Equal("请输入数字！", Said.Last());
@@ -165,8 +165,8 @@ namespace PRIDENO.Tests
                 Assert.Equal("16", IniFileHelper.ReadValue("ParamSet", "电池串数", Config));
 
                 // U1D shows three default gears; 高速 is sent as 03.
-                Get<ComboBox>(main, "cmd车型模式").SelectedIndex = 5;
-                ComboBox gear = Get<ComboBox>(main, "cmd默认档位");
+                Get<ComboBox>(main, "cmb车型模式").SelectedIndex = 5;
+                ComboBox gear = Get<ComboBox>(main, "cmb默认档位");
                 gear.SelectedIndex = gear.Items.Count - 1;
                 Assert.Equal("高速", gear.Text);
                 Call(main, "btn写入参数_Click", null, EventArgs.Empty);

@@ -32,7 +32,7 @@ namespace PRIDENO.WinFormApp
         /// <summary>
         /// Runs on a background thread. It does the read pass when readParamFlag is 1 and the write
         /// pass when writeParamFlag is 1. Success is detected only through the CReceiveState fields
-        /// that sPortRS485_DataReceived sets.
+        /// that sPortRS232_DataReceived sets.
         /// </summary>
         private void AutoTest()
         {
@@ -118,7 +118,7 @@ namespace PRIDENO.WinFormApp
         /// Runs on the serial port's thread, not the UI thread. Controls are updated only through
         /// the CChangeControl helpers.
         /// </summary>
-        private void sPortRS485_DataReceived(object sender, SerialDataReceivedEventArgs e)
+        private void sPortRS232_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             // The count is captured once so the buffer size and the Read length agree, even if
             // more bytes arrive meanwhile.
@@ -181,8 +181,8 @@ namespace PRIDENO.WinFormApp
                 else
                 {
                     tstripLbl.Text = strChangPortName1 + "已打开";
-                    //判断sPortRS485_DataReceived中返回1
-                    frmmain.sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS485_DataReceived);
+                    //判断sPortRS232_DataReceived中返回1
+                    frmmain.sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS232_DataReceived);
                     // Loading the dialog only reads the current value. Writing starts from the
                     // button.
                     readParamFlag = 1;
@@ -221,7 +221,7 @@ namespace PRIDENO.WinFormApp
                 try
                 {
                     frmmain.sPortRS232.Open();
-                    frmmain.sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS485_DataReceived);
+                    frmmain.sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS232_DataReceived);
                 }
                 catch
                 {

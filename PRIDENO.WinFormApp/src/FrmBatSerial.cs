@@ -66,7 +66,7 @@ namespace PRIDENO.WinFormApp
                 return;
             }
             tstripLbl.Text = strPortName + "已打开";
-            frmmain.sPortRS232.DataReceived += sPortRS485_DataReceived;
+            frmmain.sPortRS232.DataReceived += sPortRS232_DataReceived;
 
             // The form starts in read mode: AutoTest fetches the current serial number as soon as
             // the port is open.
@@ -145,7 +145,7 @@ namespace PRIDENO.WinFormApp
         /// Runs on the serial port's event thread. It decodes only a frame that arrives whole in
         /// one read.
         /// </summary>
-        void sPortRS485_DataReceived(object sender, SerialDataReceivedEventArgs e)
+        void sPortRS232_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             int n = frmmain.sPortRS232.BytesToRead; //直接赋值后，BytesToRead会变成0，因此要先取值
             Byte[] buf = new Byte[n];
@@ -218,7 +218,7 @@ namespace PRIDENO.WinFormApp
                 try
                 {
                     frmmain.sPortRS232.Open();
-                    frmmain.sPortRS232.DataReceived += sPortRS485_DataReceived;
+                    frmmain.sPortRS232.DataReceived += sPortRS232_DataReceived;
                 }
                 catch
                 {

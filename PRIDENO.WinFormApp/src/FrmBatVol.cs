@@ -23,7 +23,7 @@ namespace PRIDENO.WinFormApp
         private int startRead4DataFlag;
         private int batAddFlag;
         private int batReduceFlag;
-        private double baterryVol;
+        private double batteryVol;
         private Frm_Main frmmain = new Frm_Main();
 
         public delegate void BackMainForm();
@@ -55,7 +55,7 @@ namespace PRIDENO.WinFormApp
                 return;
             }
             tstripLbl.Text = strPortName + "已打开";
-            frmmain.sPortRS232.DataReceived += sPortRS485_DataReceived;
+            frmmain.sPortRS232.DataReceived += sPortRS232_DataReceived;
 
             startRead4DataFlag = 1;
             // The interval must be set before Enabled is true, or the timer starts with its 100 ms
@@ -73,7 +73,7 @@ namespace PRIDENO.WinFormApp
         /// Voltage replies (9 bytes) and +/- acknowledgements (5 bytes) share this handler and are
         /// told apart by length and header.
         /// </summary>
-        void sPortRS485_DataReceived(object sender, SerialDataReceivedEventArgs e)
+        void sPortRS232_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             int n = frmmain.sPortRS232.BytesToRead; //直接赋值后，BytesToRead会变成0，因此要先取值
             Byte[] buf = new Byte[n];
@@ -90,8 +90,8 @@ namespace PRIDENO.WinFormApp
             {
                 // Little-endian count of 0.1 V. For example, buf[6]=0x2C and buf[7]=0x01 give
                 // 300*0.1=30.0.
-                baterryVol = (buf[7] * 256 + buf[6]) * 0.1;
-                CChangeControl.ChangeLabelText(lblVol, baterryVol.ToString());
+                batteryVol = (buf[7] * 256 + buf[6]) * 0.1;
+                CChangeControl.ChangeLabelText(lblVol, batteryVol.ToString());
             }
 
             // Both flags are checked against the same acknowledgement frame, so only the step that

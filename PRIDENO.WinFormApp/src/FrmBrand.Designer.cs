@@ -107,8 +107,8 @@ namespace PRIDENO.WinFormApp
             this.Name = "FrmBrand";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "控制器品牌";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmBatSerial_FormClosing);
-            this.Load += new System.EventHandler(this.FrmBatSerial_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmBrand_FormClosing);
+            this.Load += new System.EventHandler(this.FrmBrand_Load);
             this.sStrip.ResumeLayout(false);
             this.sStrip.PerformLayout();
             this.ResumeLayout(false);

@@ -37,7 +37,7 @@ namespace PRIDENO.WinFormApp
         /// Resets both brand states, opens the configured port, hooks the receive handler, then
         /// starts a read-only pass of AutoTest.
         /// </summary>
-        private void FrmBatSerial_Load(object sender, EventArgs e)
+        private void FrmBrand_Load(object sender, EventArgs e)
         {
             CReceiveState.ReceiveStateReadBrand = EReceiveState.数据未收到;
             CReceiveState.ReceiveStateWriteBrand = EReceiveState.数据未收到;
@@ -61,8 +61,8 @@ namespace PRIDENO.WinFormApp
             else
             {
                 tstripLbl.Text = strChangPortName1 + "已打开";
-                //判断sPortRS485_DataReceived中返回1
-                frmmain.sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS485_DataReceived);
+                //判断sPortRS232_DataReceived中返回1
+                frmmain.sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS232_DataReceived);
                 readParamFlag = 1;
                 writeParamFlag = 0;
                 //读取控制器品牌并填写品牌选择框
@@ -164,7 +164,7 @@ namespace PRIDENO.WinFormApp
         /// Runs on the serial port's thread. Each frame is checked by length, header AA 55, command
         /// and address before any state changes.
         /// </summary>
-        private void sPortRS485_DataReceived(object sender, SerialDataReceivedEventArgs e)
+        private void sPortRS232_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             int n = frmmain.sPortRS232.BytesToRead;                                            //先记录下来，避免某种原因，人为的原因，操作几次之间时间长，缓存不一致
             byte[] buf = new byte[n];                                                       //声明一个临时数组存储当前来的串口数据
@@ -199,7 +199,7 @@ namespace PRIDENO.WinFormApp
                 try
                 {
                     frmmain.sPortRS232.Open();
-                    frmmain.sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS485_DataReceived);
+                    frmmain.sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS232_DataReceived);
                 }
                 catch
                 {
@@ -243,7 +243,7 @@ namespace PRIDENO.WinFormApp
         /// The worker is stopped before the port closes. BackMainFormEventHandler throws if no
         /// handler is attached.
         /// </summary>
-        private void FrmBatSerial_FormClosing(object sender, FormClosingEventArgs e)
+        private void FrmBrand_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (thAutoTest != null)
                 thAutoTest.Abort();

@@ -52,7 +52,7 @@ namespace PRIDENO.WinFormApp
                 return;
             }
             tstripLbl.Text = strPortName + "已打开";
-            frmmain.sPortRS232.DataReceived += sPortRS485_DataReceived;
+            frmmain.sPortRS232.DataReceived += sPortRS232_DataReceived;
 
             //先读取原控制器序列号
             readParamFlag = 1;
@@ -124,7 +124,7 @@ namespace PRIDENO.WinFormApp
         /// Read reply AA 55 81 00 19 10 with the 16 serial bytes at offsets 6 to 21; the write
         /// acknowledgement has 0x86 in place of 0x81.
         /// </summary>
-        void sPortRS485_DataReceived(object sender, SerialDataReceivedEventArgs e)
+        void sPortRS232_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             int n = frmmain.sPortRS232.BytesToRead;
             Byte[] buf = new Byte[n];
@@ -155,7 +155,7 @@ namespace PRIDENO.WinFormApp
                 try
                 {
                     frmmain.sPortRS232.Open();
-                    frmmain.sPortRS232.DataReceived += sPortRS485_DataReceived;
+                    frmmain.sPortRS232.DataReceived += sPortRS232_DataReceived;
                 }
                 catch
                 {

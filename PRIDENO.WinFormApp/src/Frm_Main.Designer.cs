@@ -21,7 +21,7 @@ namespace PRIDENO.WinFormApp
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Frm_Main));
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.通信方式CToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.rS485ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.rS232ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.参数设置SToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.端口设置ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.其他设置ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -71,13 +71,13 @@ namespace PRIDENO.WinFormApp
             this.label22 = new System.Windows.Forms.Label();
             this.btn发送 = new System.Windows.Forms.Button();
             this.label21 = new System.Windows.Forms.Label();
-            this.cmd电芯材质 = new System.Windows.Forms.ComboBox();
+            this.cmb电芯材质 = new System.Windows.Forms.ComboBox();
             this.label20 = new System.Windows.Forms.Label();
-            this.cmdP档解锁方式 = new System.Windows.Forms.ComboBox();
-            this.cmd默认档位 = new System.Windows.Forms.ComboBox();
-            this.cmd电机类型 = new System.Windows.Forms.ComboBox();
-            this.cmd电池类型 = new System.Windows.Forms.ComboBox();
-            this.cmd车型模式 = new System.Windows.Forms.ComboBox();
+            this.cmbP档解锁方式 = new System.Windows.Forms.ComboBox();
+            this.cmb默认档位 = new System.Windows.Forms.ComboBox();
+            this.cmb电机类型 = new System.Windows.Forms.ComboBox();
+            this.cmb电池类型 = new System.Windows.Forms.ComboBox();
+            this.cmb车型模式 = new System.Windows.Forms.ComboBox();
             this.txt电机极对 = new System.Windows.Forms.TextBox();
             this.txt电池容量 = new System.Windows.Forms.TextBox();
             this.txt速度校正 = new System.Windows.Forms.TextBox();
@@ -129,19 +129,19 @@ namespace PRIDENO.WinFormApp
             // 通信方式CToolStripMenuItem
             // 
             this.通信方式CToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.rS485ToolStripMenuItem});
+            this.rS232ToolStripMenuItem});
             this.通信方式CToolStripMenuItem.Name = "通信方式CToolStripMenuItem";
             this.通信方式CToolStripMenuItem.Size = new System.Drawing.Size(84, 21);
             this.通信方式CToolStripMenuItem.Text = "通信方式(&C)";
             // 
-            // rS485ToolStripMenuItem
+            // rS232ToolStripMenuItem
             // 
-            this.rS485ToolStripMenuItem.Checked = true;
-            this.rS485ToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.rS485ToolStripMenuItem.Name = "rS485ToolStripMenuItem";
-            this.rS485ToolStripMenuItem.Size = new System.Drawing.Size(112, 22);
-            this.rS485ToolStripMenuItem.Text = "RS232";
-            this.rS485ToolStripMenuItem.Click += new System.EventHandler(this.rS485ToolStripMenuItem_Click);
+            this.rS232ToolStripMenuItem.Checked = true;
+            this.rS232ToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.rS232ToolStripMenuItem.Name = "rS232ToolStripMenuItem";
+            this.rS232ToolStripMenuItem.Size = new System.Drawing.Size(112, 22);
+            this.rS232ToolStripMenuItem.Text = "RS232";
+            this.rS232ToolStripMenuItem.Click += new System.EventHandler(this.rS232ToolStripMenuItem_Click);
             // 
             // 参数设置SToolStripMenuItem
             // 
@@ -578,13 +578,13 @@ namespace PRIDENO.WinFormApp
             this.groupBox1.Controls.Add(this.label22);
             this.groupBox1.Controls.Add(this.btn发送);
             this.groupBox1.Controls.Add(this.label21);
-            this.groupBox1.Controls.Add(this.cmd电芯材质);
+            this.groupBox1.Controls.Add(this.cmb电芯材质);
             this.groupBox1.Controls.Add(this.label20);
-            this.groupBox1.Controls.Add(this.cmdP档解锁方式);
-            this.groupBox1.Controls.Add(this.cmd默认档位);
-            this.groupBox1.Controls.Add(this.cmd电机类型);
-            this.groupBox1.Controls.Add(this.cmd电池类型);
-            this.groupBox1.Controls.Add(this.cmd车型模式);
+            this.groupBox1.Controls.Add(this.cmbP档解锁方式);
+            this.groupBox1.Controls.Add(this.cmb默认档位);
+            this.groupBox1.Controls.Add(this.cmb电机类型);
+            this.groupBox1.Controls.Add(this.cmb电池类型);
+            this.groupBox1.Controls.Add(this.cmb车型模式);
             this.groupBox1.Controls.Add(this.txt电机极对);
             this.groupBox1.Controls.Add(this.txt电池容量);
             this.groupBox1.Controls.Add(this.txt速度校正);
@@ -649,17 +649,17 @@ namespace PRIDENO.WinFormApp
             this.label21.TabIndex = 0;
             this.label21.Text = "仪表速度校正是用于修正仪表显示速度不准的问题，例如仪表显示100，实际96\r\n";
             // 
-            // cmd电芯材质
+            // cmb电芯材质
             // 
-            this.cmd电芯材质.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.cmd电芯材质.FormattingEnabled = true;
-            this.cmd电芯材质.Items.AddRange(new object[] {
+            this.cmb电芯材质.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.cmb电芯材质.FormattingEnabled = true;
+            this.cmb电芯材质.Items.AddRange(new object[] {
             "三元",
             "铁锂"});
-            this.cmd电芯材质.Location = new System.Drawing.Point(608, 41);
-            this.cmd电芯材质.Name = "cmd电芯材质";
-            this.cmd电芯材质.Size = new System.Drawing.Size(99, 24);
-            this.cmd电芯材质.TabIndex = 3;
+            this.cmb电芯材质.Location = new System.Drawing.Point(608, 41);
+            this.cmb电芯材质.Name = "cmb电芯材质";
+            this.cmb电芯材质.Size = new System.Drawing.Size(99, 24);
+            this.cmb电芯材质.TabIndex = 3;
             // 
             // label20
             // 
@@ -672,64 +672,64 @@ namespace PRIDENO.WinFormApp
             this.label20.TabIndex = 0;
             this.label20.Text = "注：中置速比仅中置电机需要填写,轮毂电机请填写1:1";
             // 
-            // cmdP档解锁方式
+            // cmbP档解锁方式
             // 
-            this.cmdP档解锁方式.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.cmdP档解锁方式.FormattingEnabled = true;
-            this.cmdP档解锁方式.Items.AddRange(new object[] {
+            this.cmbP档解锁方式.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.cmbP档解锁方式.FormattingEnabled = true;
+            this.cmbP档解锁方式.Items.AddRange(new object[] {
             "按P档解除",
             "刹车+P档解除",
             "关闭P档功能",
             "Okgo模式"});
-            this.cmdP档解锁方式.Location = new System.Drawing.Point(178, 232);
-            this.cmdP档解锁方式.Name = "cmdP档解锁方式";
-            this.cmdP档解锁方式.Size = new System.Drawing.Size(209, 24);
-            this.cmdP档解锁方式.TabIndex = 15;
+            this.cmbP档解锁方式.Location = new System.Drawing.Point(178, 232);
+            this.cmbP档解锁方式.Name = "cmbP档解锁方式";
+            this.cmbP档解锁方式.Size = new System.Drawing.Size(209, 24);
+            this.cmbP档解锁方式.TabIndex = 15;
             // 
-            // cmd默认档位
+            // cmb默认档位
             // 
-            this.cmd默认档位.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.cmd默认档位.FormattingEnabled = true;
-            this.cmd默认档位.Items.AddRange(new object[] {
+            this.cmb默认档位.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.cmb默认档位.FormattingEnabled = true;
+            this.cmb默认档位.Items.AddRange(new object[] {
             "低速",
             "中速",
             "高速"});
-            this.cmd默认档位.Location = new System.Drawing.Point(608, 183);
-            this.cmd默认档位.Name = "cmd默认档位";
-            this.cmd默认档位.Size = new System.Drawing.Size(99, 24);
-            this.cmd默认档位.TabIndex = 14;
+            this.cmb默认档位.Location = new System.Drawing.Point(608, 183);
+            this.cmb默认档位.Name = "cmb默认档位";
+            this.cmb默认档位.Size = new System.Drawing.Size(99, 24);
+            this.cmb默认档位.TabIndex = 14;
             // 
-            // cmd电机类型
+            // cmb电机类型
             // 
-            this.cmd电机类型.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.cmd电机类型.FormattingEnabled = true;
-            this.cmd电机类型.Items.AddRange(new object[] {
+            this.cmb电机类型.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.cmb电机类型.FormattingEnabled = true;
+            this.cmb电机类型.Items.AddRange(new object[] {
             "轮毂电机",
             "中置电机"});
-            this.cmd电机类型.Location = new System.Drawing.Point(394, 183);
-            this.cmd电机类型.Name = "cmd电机类型";
-            this.cmd电机类型.Size = new System.Drawing.Size(99, 24);
-            this.cmd电机类型.TabIndex = 13;
-            this.cmd电机类型.SelectedIndexChanged += new System.EventHandler(this.cmd电机类型_SelectedIndexChanged);
+            this.cmb电机类型.Location = new System.Drawing.Point(394, 183);
+            this.cmb电机类型.Name = "cmb电机类型";
+            this.cmb电机类型.Size = new System.Drawing.Size(99, 24);
+            this.cmb电机类型.TabIndex = 13;
+            this.cmb电机类型.SelectedIndexChanged += new System.EventHandler(this.cmb电机类型_SelectedIndexChanged);
             // 
-            // cmd电池类型
+            // cmb电池类型
             // 
-            this.cmd电池类型.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.cmd电池类型.FormattingEnabled = true;
-            this.cmd电池类型.Items.AddRange(new object[] {
+            this.cmb电池类型.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.cmb电池类型.FormattingEnabled = true;
+            this.cmb电池类型.Items.AddRange(new object[] {
             "原厂电池",
             "第三方电池"});
-            this.cmd电池类型.Location = new System.Drawing.Point(393, 41);
-            this.cmd电池类型.Name = "cmd电池类型";
-            this.cmd电池类型.Size = new System.Drawing.Size(99, 24);
-            this.cmd电池类型.TabIndex = 2;
-            this.cmd电池类型.SelectedIndexChanged += new System.EventHandler(this.cmd电池类型_SelectedIndexChanged);
+            this.cmb电池类型.Location = new System.Drawing.Point(393, 41);
+            this.cmb电池类型.Name = "cmb电池类型";
+            this.cmb电池类型.Size = new System.Drawing.Size(99, 24);
+            this.cmb电池类型.TabIndex = 2;
+            this.cmb电池类型.SelectedIndexChanged += new System.EventHandler(this.cmb电池类型_SelectedIndexChanged);
             // 
-            // cmd车型模式
+            // cmb车型模式
             // 
-            this.cmd车型模式.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.cmd车型模式.FormattingEnabled = true;
-            this.cmd车型模式.Items.AddRange(new object[] {
+            this.cmb车型模式.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.cmb车型模式.FormattingEnabled = true;
+            this.cmb车型模式.Items.AddRange(new object[] {
             "N1",
             "N1S",
             "M1/U1/US",
@@ -738,11 +738,11 @@ namespace PRIDENO.WinFormApp
             "U1D",
             "M2",
             "M2S"});
-            this.cmd车型模式.Location = new System.Drawing.Point(181, 43);
-            this.cmd车型模式.Name = "cmd车型模式";
-            this.cmd车型模式.Size = new System.Drawing.Size(99, 24);
-            this.cmd车型模式.TabIndex = 1;
-            this.cmd车型模式.SelectedIndexChanged += new System.EventHandler(this.cmd车型模式_SelectedIndexChanged);
+            this.cmb车型模式.Location = new System.Drawing.Point(181, 43);
+            this.cmb车型模式.Name = "cmb车型模式";
+            this.cmb车型模式.Size = new System.Drawing.Size(99, 24);
+            this.cmb车型模式.TabIndex = 1;
+            this.cmb车型模式.SelectedIndexChanged += new System.EventHandler(this.cmb车型模式_SelectedIndexChanged);
             // 
             // txt电机极对
             // 
@@ -1045,9 +1045,9 @@ namespace PRIDENO.WinFormApp
             this.Name = "Frm_Main";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "SPEED DRIVER V2.1";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
-            this.Load += new System.EventHandler(this.Form1_Load);
-            this.SizeChanged += new System.EventHandler(this.Form1_SizeChanged);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Frm_Main_FormClosing);
+            this.Load += new System.EventHandler(this.Frm_Main_Load);
+            this.SizeChanged += new System.EventHandler(this.Frm_Main_SizeChanged);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.sStrip.ResumeLayout(false);
@@ -1072,7 +1072,7 @@ namespace PRIDENO.WinFormApp
         private System.Windows.Forms.ToolStripMenuItem 参数设置SToolStripMenuItem;
         public System.IO.Ports.SerialPort sPortRS232;
         private System.Windows.Forms.ToolStripMenuItem 端口设置ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem rS485ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem rS232ToolStripMenuItem;
         private System.Windows.Forms.StatusStrip sStrip;
         private System.Windows.Forms.ToolStripStatusLabel tstripLbl;
         private System.Windows.Forms.ToolStripMenuItem 关于AToolStripMenuItem;
@@ -1122,24 +1122,24 @@ namespace PRIDENO.WinFormApp
         private System.Windows.Forms.TextBox txt轮胎型号3;
         private System.Windows.Forms.TextBox txt轮胎型号2;
         private System.Windows.Forms.TextBox txt轮胎型号1;
-        private System.Windows.Forms.ComboBox cmd电芯材质;
-        private System.Windows.Forms.ComboBox cmd电池类型;
-        private System.Windows.Forms.ComboBox cmd车型模式;
+        private System.Windows.Forms.ComboBox cmb电芯材质;
+        private System.Windows.Forms.ComboBox cmb电池类型;
+        private System.Windows.Forms.ComboBox cmb车型模式;
         private System.Windows.Forms.Button btn写入参数;
         private System.Windows.Forms.Button btn读取参数;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label lbl运行状态;
         private System.Windows.Forms.TextBox txtSN;
         private System.Windows.Forms.Label lblSN;
-        private System.Windows.Forms.ComboBox cmd电机类型;
+        private System.Windows.Forms.ComboBox cmb电机类型;
         private System.Windows.Forms.ToolStripStatusLabel tstripLbl通讯状态;
         private System.Windows.Forms.Label label27;
         private System.Windows.Forms.Label lbl电池容量;
         private System.Windows.Forms.ToolStripStatusLabel tstripLbl硬件版本;
         private System.Windows.Forms.ToolStripStatusLabel tstripLbl软件版本;
         private System.Windows.Forms.ToolStripStatusLabel tstripLbl序列号;
-        private System.Windows.Forms.ComboBox cmdP档解锁方式;
-        private System.Windows.Forms.ComboBox cmd默认档位;
+        private System.Windows.Forms.ComboBox cmbP档解锁方式;
+        private System.Windows.Forms.ComboBox cmb默认档位;
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.Button btn发送;

@@ -32,7 +32,7 @@ namespace PRIDENO.WinFormApp
         double hardwareVer = 0;  //硬件版本
         string strProductSN = "";//产品序列号
         string pattern = @"^([+]?(\d+\.?\d*|\.\d+))?$";
-        double baterryVol = 0;   //电池电压
+        double batteryVol = 0;   //电池电压
         double dischargeCurr = 0;//电池放电电流
         int MotSpeed = 0;        //电机速度
         int speedLimitState = 0;  //一键限速开关状态
@@ -106,7 +106,7 @@ namespace PRIDENO.WinFormApp
             autoSizeForm.controllInitializeSize(this);
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void Frm_Main_Load(object sender, EventArgs e)
         {
             //获取窗体初始时的大小
             this.autoSizeForm.controllInitializeSize(this);
@@ -134,13 +134,13 @@ namespace PRIDENO.WinFormApp
         {
             if (hotkeyID == favKey)
             {
-                FrmPassword frmpword2 = new FrmPassword();
-                frmpword2.TransparamEventHandler += new FrmPassword.TransParam(frmpword_TransparamEventHandler);
-                frmpword2.Show();
+                FrmPassword frmpword = new FrmPassword();
+                frmpword.TransparamEventHandler += new FrmPassword.TransParam(frmpword_TransparamEventHandler);
+                frmpword.Show();
             }
         }
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void Frm_Main_FormClosing(object sender, FormClosingEventArgs e)
         {
             try
             {
@@ -154,8 +154,8 @@ namespace PRIDENO.WinFormApp
 
         private void 关于AToolStripMenuItem_Click(object sender, EventArgs e)
         { 
-            FrmVersion frmvertion = new FrmVersion();
-            frmvertion.ShowDialog();
+            FrmVersion frmversion = new FrmVersion();
+            frmversion.ShowDialog();
         }
 
         private void 其他设置ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -194,7 +194,7 @@ namespace PRIDENO.WinFormApp
             this.tstripLbl.Text = strSerialPort + "已打开";
             // DataReceived runs on a thread-pool thread, so the handler updates controls only
             // through CChangeControl.
-            sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS485_DataReceived);
+            sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS232_DataReceived);
         }
         //监听USB事件
         private void USBEventHandler(object sender, EventArrivedEventArgs e)
@@ -304,7 +304,7 @@ namespace PRIDENO.WinFormApp
         /// length. Callers therefore set ReceivedBytesThreshold to that length before sending.
         /// Bytes that arrive split or merged across events match no branch and are dropped.
         /// </summary>
-        private void sPortRS485_DataReceived(Object sender, SerialDataReceivedEventArgs e)
+        private void sPortRS232_DataReceived(Object sender, SerialDataReceivedEventArgs e)
         {
             //获取接收的字符的长度
             int length = sPortRS232.BytesToRead;
@@ -391,11 +391,11 @@ namespace PRIDENO.WinFormApp
             {
                 // Multi-byte fields arrive low byte first. Bytes 0xF4 0x01 give 0x01F4 = 500,
                 // which is 50.0 V at the 0.1 scale.
-                baterryVol = (buffer[7] * 256 + buffer[6]) * 0.1;  //电池电压 
+                batteryVol = (buffer[7] * 256 + buffer[6]) * 0.1;  //电池电压 
                 // The high byte of the current is read as signed, so discharge can be negative.
                 // For example, bytes 9C FF give -1 * 256 + 156 = -100, shown as -10.0 A.
-                SByte hightPower = (SByte)buffer[9];
-                dischargeCurr = (hightPower * 256 + buffer[8]) * 0.1;  //电池电流
+                SByte currHighByte = (SByte)buffer[9];
+                dischargeCurr = (currHighByte * 256 + buffer[8]) * 0.1;  //电池电流
                 MotSpeed = buffer[11] * 256 + buffer[10];  //电机速度
                 batSOC = (buffer[13] * 256 + buffer[12]) * 0.1; //电池剩余电量
                 currGear = buffer[14]; //当前档位
@@ -609,10 +609,10 @@ namespace PRIDENO.WinFormApp
                                 CChangeControl.EnableBtn(btn读取参数, true);
                                 CChangeControl.ChangeStatusStripText(sStrip, tstripLbl通讯状态, "配置参数读取成功！");
                                 //读取配置信息成功
-                                CChangeControl.ChangeComboboxText(cmd车型模式, GetCarType(carTypeSelect));
-                                CChangeControl.ChangeComboboxText(cmd电芯材质, GetCoreMaterial(batMaterial));
-                                CChangeControl.ChangeComboboxText(cmd电池类型, GetBatType(batType));
-                                CChangeControl.ChangeComboboxText(cmd电机类型, GetMotType(motType));
+                                CChangeControl.ChangeComboboxText(cmb车型模式, GetCarType(carTypeSelect));
+                                CChangeControl.ChangeComboboxText(cmb电芯材质, GetCoreMaterial(batMaterial));
+                                CChangeControl.ChangeComboboxText(cmb电池类型, GetBatType(batType));
+                                CChangeControl.ChangeComboboxText(cmb电机类型, GetMotType(motType));
                                 CChangeControl.ChangeTextbox(txt电池串数, batNum.ToString());
                                 CChangeControl.ChangeTextbox(txt电池容量, batCapacity.ToString());
                                 CChangeControl.ChangeTextbox(txt电机极对, motPoleNum.ToString());
@@ -621,8 +621,8 @@ namespace PRIDENO.WinFormApp
                                 CChangeControl.ChangeTextbox(txt轮胎型号3, tyreSize.ToString());
                                 CChangeControl.ChangeTextbox(txt速度校正, correctCoe.ToString());
                                 CChangeControl.ChangeTextbox(txt中置速比2, gearRatio.ToString());
-                                CChangeControl.ChangeComboboxText(cmd默认档位, GetDefaultGear(defaultGear));
-                                CChangeControl.ChangeComboboxText(cmdP档解锁方式, GetPUnlockMode(PgearUnlockMode));
+                                CChangeControl.ChangeComboboxText(cmb默认档位, GetDefaultGear(defaultGear));
+                                CChangeControl.ChangeComboboxText(cmbP档解锁方式, GetPUnlockMode(PgearUnlockMode));
                                 CChangeControl.MsgboxInTread(this, "配置参数读取成功！", MsgboxType.Information);
                                 break;
                             }
@@ -647,7 +647,7 @@ namespace PRIDENO.WinFormApp
                         CChangeControl.EnableBtn(btn写入参数, false);
                         CChangeControl.ChangeStatusStripText(sStrip, tstripLbl通讯状态, "写配置参数...");
                         //计算校验码
-                        int checkout = 0x22 + Convert.ToInt32(strSendCarType, 16) + Convert.ToInt32(strSendPUnlockMode, 16) + Convert.ToInt32(strSendDefaultGear, 16)
+                        int checkSum = 0x22 + Convert.ToInt32(strSendCarType, 16) + Convert.ToInt32(strSendPUnlockMode, 16) + Convert.ToInt32(strSendDefaultGear, 16)
                                       + Convert.ToInt32(strSendBatCapacity.Substring(0, 2), 16) + Convert.ToInt32(strSendBatCapacity.Substring(3, 2), 16)
                                       + Convert.ToInt32(strSendBatMaterial, 16) + Convert.ToInt32(strSendBatNum, 16) + Convert.ToInt32(strSendMotPoleNum, 16)
                                       + Convert.ToInt32(strSendgearRatio.Substring(0, 2), 16) + Convert.ToInt32(strSendgearRatio.Substring(3, 2), 16)
@@ -662,7 +662,7 @@ namespace PRIDENO.WinFormApp
                         string serialSendData写参数 = "AA 55 06 00 0A 12 " + strSendCarType + " " + strSendPUnlockMode + " " + strSendDefaultGear + " "
                                                      + strSendBatCapacity + " " + strSendBatMaterial + " " + strSendBatNum + " " + strSendMotPoleNum + " "
                                                      + strSendgearRatio + " " + strSendTyreSize + " " + strSendTyreWidth + " " + strSendTyreHeight + " "
-                                                     + strSendcorrectCoe + " " + strSendBatType + " " + strSendMotType + " " + checkout.ToString("X4").Substring(2, 2);
+                                                     + strSendcorrectCoe + " " + strSendBatType + " " + strSendMotType + " " + checkSum.ToString("X4").Substring(2, 2);
 
                         int i;
                         for (i = 0; i < 50; i++)
@@ -769,7 +769,7 @@ namespace PRIDENO.WinFormApp
             while (true)
             {
                 Thread.Sleep(50);
-                CChangeControl.ChangeLabelText(lbl电池电压, baterryVol.ToString() + "V");
+                CChangeControl.ChangeLabelText(lbl电池电压, batteryVol.ToString() + "V");
                 CChangeControl.ChangeLabelText(lbl放电电流, dischargeCurr.ToString() + "A");
                 CChangeControl.ChangeLabelText(lbl当前档位, GetGear(currGear));
                 CChangeControl.ChangeLabelText(lbl运行状态, GetRunState(runState));
@@ -797,7 +797,7 @@ namespace PRIDENO.WinFormApp
                 CChangeControl.ChangeStatusStripText(sStrip, tstripLbl通讯状态, "正在写入一键限速状态...");
                 // 0x22 is again the header sum: 06 + 00 + 1B + 01 = 34. Turning the limit on (01)
                 // therefore sends checksum 23.
-                int checkout = 0x22;
+                int checkSum = 0x22;
                 // The state is flipped before sending so the frame carries the new value. On
                 // failure it is flipped back below, so speedLimitState keeps matching what the
                 // controller holds.
@@ -811,7 +811,7 @@ namespace PRIDENO.WinFormApp
                     speedLimitState = 1;
                    
                 }
-                strSendSpeedLimitState = "AA 55 06 00 1B 01 " + speedLimitState.ToString("X2") + " " + (checkout + speedLimitState).ToString("X4").Substring(2, 2);
+                strSendSpeedLimitState = "AA 55 06 00 1B 01 " + speedLimitState.ToString("X2") + " " + (checkSum + speedLimitState).ToString("X4").Substring(2, 2);
                 int i;
                 for (i = 0; i < 50; i++)
                 {
@@ -884,7 +884,6 @@ namespace PRIDENO.WinFormApp
         /// </summary>
         private byte GetCheckNum(int num)
         {
-            byte[] bt = new byte[4];
             byte[] b = BitConverter.GetBytes(~num);
             return b[0];
         }
@@ -909,7 +908,7 @@ namespace PRIDENO.WinFormApp
             softwareVer = 0;  //软件版本
             hardwareVer = 0;  //硬件版本        
             strProductSN = "";//产品序列号
-            baterryVol = 0;   //电池电压
+            batteryVol = 0;   //电池电压
             dischargeCurr = 0;//电池放电电流
             MotSpeed = 0;        //电机速度
             batSOC = 0;      //剩余电量
@@ -955,9 +954,9 @@ namespace PRIDENO.WinFormApp
             this.lblSN.Visible = false;
             this.txtSN.Visible = false;
             tsbtnSpeedLimit.Enabled = false;
-            cmd车型模式.Text = IniFileHelper.ReadValue("ParamSet", "车型模式", strIniFilePath);
-            cmd电池类型.Text = IniFileHelper.ReadValue("ParamSet", "电池类型", strIniFilePath);
-            cmd电芯材质.Text = IniFileHelper.ReadValue("ParamSet", "电芯材质", strIniFilePath);
+            cmb车型模式.Text = IniFileHelper.ReadValue("ParamSet", "车型模式", strIniFilePath);
+            cmb电池类型.Text = IniFileHelper.ReadValue("ParamSet", "电池类型", strIniFilePath);
+            cmb电芯材质.Text = IniFileHelper.ReadValue("ParamSet", "电芯材质", strIniFilePath);
             txt电池串数.Text = IniFileHelper.ReadValue("ParamSet", "电池串数", strIniFilePath);
             txt电池容量.Text = IniFileHelper.ReadValue("ParamSet", "电池容量", strIniFilePath);
             txt电机极对.Text = IniFileHelper.ReadValue("ParamSet", "电机极对", strIniFilePath);
@@ -965,9 +964,9 @@ namespace PRIDENO.WinFormApp
             txt轮胎型号2.Text = IniFileHelper.ReadValue("ParamSet", "轮胎宽度", strIniFilePath);
             txt轮胎型号3.Text = IniFileHelper.ReadValue("ParamSet", "轮胎尺寸", strIniFilePath);
             txt速度校正.Text = IniFileHelper.ReadValue("ParamSet", "速度校正", strIniFilePath);
-            cmd电机类型.Text = IniFileHelper.ReadValue("ParamSet", "电机类型", strIniFilePath);
-            cmdP档解锁方式.Text = IniFileHelper.ReadValue("ParamSet", "P档解锁方式", strIniFilePath);
-            cmd默认档位.Text = IniFileHelper.ReadValue("ParamSet", "默认档位", strIniFilePath);
+            cmb电机类型.Text = IniFileHelper.ReadValue("ParamSet", "电机类型", strIniFilePath);
+            cmbP档解锁方式.Text = IniFileHelper.ReadValue("ParamSet", "P档解锁方式", strIniFilePath);
+            cmb默认档位.Text = IniFileHelper.ReadValue("ParamSet", "默认档位", strIniFilePath);
 
         }
         #endregion
@@ -1078,7 +1077,7 @@ namespace PRIDENO.WinFormApp
         }
         #endregion
 
-        #region 配置参数按钮开发
+        #region 配置参数按钮
         /// <summary>
         /// This switches to the configuration tab. Live polling stops and the monitoring threads
         /// are aborted, then one read of the controller parameters is started.
@@ -1127,7 +1126,7 @@ namespace PRIDENO.WinFormApp
 
         #region 改变控件大小
 
-        private void Form1_SizeChanged(object sender, EventArgs e)
+        private void Frm_Main_SizeChanged(object sender, EventArgs e)
         {
             //窗体变化时调用控件变化函数
             this.autoSizeForm.controlAutoSize(this);
@@ -1160,8 +1159,8 @@ namespace PRIDENO.WinFormApp
             }
             serialOpenFlag = true;
             this.tstripLbl.Text = strSerialPort + "已打开";
-            sPortRS232.DataReceived -= new SerialDataReceivedEventHandler(sPortRS485_DataReceived);
-            sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS485_DataReceived);
+            sPortRS232.DataReceived -= new SerialDataReceivedEventHandler(sPortRS232_DataReceived);
+            sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS232_DataReceived);
             tsbtnStart_Click(null, null);
         }
 
@@ -1171,9 +1170,9 @@ namespace PRIDENO.WinFormApp
             //清除标志状态
             InitReceiveState();
             //保存配置到本地
-            IniFileHelper.WriteValue("ParamSet", "车型模式", cmd车型模式.Text, strIniFilePath);
-            IniFileHelper.WriteValue("ParamSet", "电池类型", cmd电池类型.Text, strIniFilePath);
-            IniFileHelper.WriteValue("ParamSet", "电芯材质", cmd电芯材质.Text, strIniFilePath);
+            IniFileHelper.WriteValue("ParamSet", "车型模式", cmb车型模式.Text, strIniFilePath);
+            IniFileHelper.WriteValue("ParamSet", "电池类型", cmb电池类型.Text, strIniFilePath);
+            IniFileHelper.WriteValue("ParamSet", "电芯材质", cmb电芯材质.Text, strIniFilePath);
             IniFileHelper.WriteValue("ParamSet", "电池串数", txt电池串数.Text, strIniFilePath);
             IniFileHelper.WriteValue("ParamSet", "电池容量", txt电池容量.Text, strIniFilePath);
             IniFileHelper.WriteValue("ParamSet", "电机极对", txt电机极对.Text, strIniFilePath);
@@ -1181,14 +1180,14 @@ namespace PRIDENO.WinFormApp
             IniFileHelper.WriteValue("ParamSet", "轮胎宽度", txt轮胎型号2.Text, strIniFilePath);
             IniFileHelper.WriteValue("ParamSet", "轮胎尺寸", txt轮胎型号3.Text, strIniFilePath);
             IniFileHelper.WriteValue("ParamSet", "速度校正", txt速度校正.Text, strIniFilePath);
-            IniFileHelper.WriteValue("ParamSet", "电机类型", cmd电机类型.Text, strIniFilePath);
+            IniFileHelper.WriteValue("ParamSet", "电机类型", cmb电机类型.Text, strIniFilePath);
             IniFileHelper.WriteValue("ParamSet", "中置速比1", txt中置速比1.Text, strIniFilePath);
             IniFileHelper.WriteValue("ParamSet", "中置速比2", txt中置速比2.Text, strIniFilePath);
-            IniFileHelper.WriteValue("ParamSet", "默认档位", cmd默认档位.Text, strIniFilePath);
-            IniFileHelper.WriteValue("ParamSet", "P档解锁方式", cmdP档解锁方式.Text, strIniFilePath);
+            IniFileHelper.WriteValue("ParamSet", "默认档位", cmb默认档位.Text, strIniFilePath);
+            IniFileHelper.WriteValue("ParamSet", "P档解锁方式", cmbP档解锁方式.Text, strIniFilePath);
 
             //准备串口数据
-            switch (cmd车型模式.SelectedIndex)
+            switch (cmb车型模式.SelectedIndex)
             {
                 case 0: strSendCarType = "01"; break;
                 case 1: strSendCarType = "02"; break;
@@ -1199,22 +1198,22 @@ namespace PRIDENO.WinFormApp
                 case 6: strSendCarType = "07"; break;
                 case 7: strSendCarType = "08"; break;
             }
-            switch (cmd电池类型.SelectedIndex)
+            switch (cmb电池类型.SelectedIndex)
             {
                 case 0: strSendBatType = "01"; break;
                 case 1: strSendBatType = "02"; break;
             }
-            switch (cmd电芯材质.SelectedIndex)
+            switch (cmb电芯材质.SelectedIndex)
             {
                 case 0: strSendBatMaterial = "01"; break;
                 case 1: strSendBatMaterial = "02"; break;
             }
-            switch (cmd电机类型.SelectedIndex)
+            switch (cmb电机类型.SelectedIndex)
             {
                 case 0: strSendMotType = "01"; break;
                 case 1: strSendMotType = "02"; break;
             }
-            switch (cmdP档解锁方式.SelectedIndex)
+            switch (cmbP档解锁方式.SelectedIndex)
             {
                 case 0: strSendPUnlockMode = "01"; break;
                 case 1: strSendPUnlockMode = "02"; break;
@@ -1222,9 +1221,9 @@ namespace PRIDENO.WinFormApp
                 case 3: strSendPUnlockMode = "04"; break;
             }
             //类似L1E体制默认档位，实际是低速，高速，不存在中速
-            if (cmd车型模式.SelectedIndex == 2 || cmd车型模式.SelectedIndex == 3)
+            if (cmb车型模式.SelectedIndex == 2 || cmb车型模式.SelectedIndex == 3)
             {
-                switch (cmd默认档位.SelectedIndex)
+                switch (cmb默认档位.SelectedIndex)
                 {
                     case 0: strSendDefaultGear = "01"; break;
                     case 1: strSendDefaultGear = "03"; break;
@@ -1232,7 +1231,7 @@ namespace PRIDENO.WinFormApp
             }
             else
             {
-                switch (cmd默认档位.SelectedIndex)
+                switch (cmb默认档位.SelectedIndex)
                 {
                     case 0: strSendDefaultGear = "01"; break;
                     case 1: strSendDefaultGear = "02"; break;
@@ -1378,10 +1377,10 @@ namespace PRIDENO.WinFormApp
 
 
         #region 转换电芯材料
-        private string GetCoreMaterial(int PUnlockModeCode)
+        private string GetCoreMaterial(int coreMaterialCode)
         {
             string CoreMaterial = "";
-            switch (PUnlockModeCode)
+            switch (coreMaterialCode)
             {
                 case 1: CoreMaterial = "三元"; break;
                 case 2: CoreMaterial = "铁锂"; break;
@@ -1434,17 +1433,17 @@ namespace PRIDENO.WinFormApp
         /// With factory battery the material, cell count and capacity boxes are locked. Their
         /// current text is still sent when parameters are written.
         /// </summary>
-        private void cmd电池类型_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmb电池类型_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (cmd电池类型.Text == "原厂电池")
+            if (cmb电池类型.Text == "原厂电池")
             {//不可选择
-                cmd电芯材质.Enabled = false;
+                cmb电芯材质.Enabled = false;
                 txt电池串数.Enabled = false;
                 txt电池容量.Enabled = false;
             }
             else
             {//可选择
-                cmd电芯材质.Enabled = true;
+                cmb电芯材质.Enabled = true;
                 txt电池串数.Enabled = true;
                 txt电池容量.Enabled = true;
             }
@@ -1490,8 +1489,8 @@ namespace PRIDENO.WinFormApp
                 try
                 {
                     sPortRS232.Open();
-                    sPortRS232.DataReceived -= new SerialDataReceivedEventHandler(sPortRS485_DataReceived);
-                    sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS485_DataReceived);
+                    sPortRS232.DataReceived -= new SerialDataReceivedEventHandler(sPortRS232_DataReceived);
+                    sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS232_DataReceived);
                 }
                 catch
                 {
@@ -1506,15 +1505,15 @@ namespace PRIDENO.WinFormApp
             writeParamFlag = 0;//清除写参数标志
             InitReceiveState();//清除CReceiveState状态
 
-            byte[] char_xingcheng = Encoding.ASCII.GetBytes(txtSN.Text);//将字符串写入数组中存储
+            byte[] serialBytes = Encoding.ASCII.GetBytes(txtSN.Text);//将字符串写入数组中存储
 
-            string keshiStr = null;
+            string serialFrame = null;
             // 0x19 is the header sum 06 + 00 + 03 + 10 = 25. The 16 ASCII codes are added to it,
             // and the low byte becomes the checksum.
             int checkSum = 0x19;//校验值
             // Exactly 16 ASCII bytes are required, matching the 0x10 data length. Non-ASCII
             // characters are encoded as '?' by Encoding.ASCII.
-            if (char_xingcheng.Length != 16)//添加校验
+            if (serialBytes.Length != 16)//添加校验
             {
                 CChangeControl.MsgboxInUI(this, @"请输入16个字符！", MsgboxType.Error);
                 txtSN.Focus();
@@ -1522,16 +1521,16 @@ namespace PRIDENO.WinFormApp
             }
             else
             {
-                for (int i = 0; i < char_xingcheng.Length; i++)
+                for (int i = 0; i < serialBytes.Length; i++)
                 {//提取字符
-                    int str = char_xingcheng[i];//计算校验值
-                    checkSum = checkSum + str;//添加校验
+                    int iValue = serialBytes[i];//计算校验值
+                    checkSum = checkSum + iValue;//添加校验
                     // Convert.ToString(x, 16) gives lowercase hex without padding. Printable ASCII
                     // is always two digits, for example 'A' becomes "41".
-                    keshiStr = keshiStr + Convert.ToString(str, 16) + " ";//将数字转换成十六进制
+                    serialFrame = serialFrame + Convert.ToString(iValue, 16) + " ";//将数字转换成十六进制
                 }
             }
-            strSendSerialData = "AA 55 06 00 03 10 " + keshiStr + " " + checkSum.ToString("X4").Substring(2, 2);
+            strSendSerialData = "AA 55 06 00 03 10 " + serialFrame + " " + checkSum.ToString("X4").Substring(2, 2);
 
             //开启线程，写入序列号
             thAutoTest = new Thread(AutoTest);
@@ -1556,7 +1555,7 @@ namespace PRIDENO.WinFormApp
             System.Diagnostics.Process.GetCurrentProcess().Kill();
         }
 
-        private void rS485ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void rS232ToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
         }
@@ -1742,11 +1741,11 @@ namespace PRIDENO.WinFormApp
         }
 
         //选中轮毂电机，中置速比不可编辑
-        private void cmd电机类型_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmb电机类型_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Index 0 is the hub motor, whose ratio is fixed at 1. Otherwise a stale ratio would
             // be sent.
-            if (cmd电机类型.SelectedIndex == 0)
+            if (cmb电机类型.SelectedIndex == 0)
             {
                 txt中置速比2.Enabled = false;
                 txt中置速比2.Text = "1";
@@ -1775,26 +1774,26 @@ namespace PRIDENO.WinFormApp
         /// Car type indexes 2 and 3 have no middle gear, so the default-gear list is rebuilt with
         /// two entries. Index 7 forces P unlock to the fourth entry.
         /// </summary>
-        private void cmd车型模式_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmb车型模式_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cmd默认档位.Items.Clear();
-            if (cmd车型模式.SelectedIndex == 2 || cmd车型模式.SelectedIndex == 3)
+            cmb默认档位.Items.Clear();
+            if (cmb车型模式.SelectedIndex == 2 || cmb车型模式.SelectedIndex == 3)
             {
-                cmd默认档位.Items.Add("低速");
-                cmd默认档位.Items.Add("高速");
-                cmd默认档位.SelectedIndex = 0;
+                cmb默认档位.Items.Add("低速");
+                cmb默认档位.Items.Add("高速");
+                cmb默认档位.SelectedIndex = 0;
 
             }
             else
             {
-                cmd默认档位.Items.Add("低速");
-                cmd默认档位.Items.Add("中速");
-                cmd默认档位.Items.Add("高速");
-                cmd默认档位.SelectedIndex = 0;
+                cmb默认档位.Items.Add("低速");
+                cmb默认档位.Items.Add("中速");
+                cmb默认档位.Items.Add("高速");
+                cmb默认档位.SelectedIndex = 0;
             }
-            if (cmd车型模式.SelectedIndex == 7)
+            if (cmb车型模式.SelectedIndex == 7)
             {
-                cmdP档解锁方式.SelectedIndex = 3;
+                cmbP档解锁方式.SelectedIndex = 3;
             }
         }
 
@@ -1850,8 +1849,8 @@ namespace PRIDENO.WinFormApp
             }
             serialOpenFlag = true;
             this.tstripLbl.Text = strSerialPort + "已打开";
-            sPortRS232.DataReceived -= new SerialDataReceivedEventHandler(sPortRS485_DataReceived);
-            sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS485_DataReceived);
+            sPortRS232.DataReceived -= new SerialDataReceivedEventHandler(sPortRS232_DataReceived);
+            sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS232_DataReceived);
             tsbtnStart_Click(null, null);
         }
 
