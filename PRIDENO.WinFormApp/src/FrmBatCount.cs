@@ -132,7 +132,7 @@ namespace PRIDENO.WinFormApp
                 // The AutoTest loop polls this field to end its retries.
                 CReceiveState.ReceiveState读取26内容 = EReceiveState.数据收到;    //在别的类中用它来判断终端是否产生响应
                 //电池循环数是第6，7字节，需换位
-                batcount = Convert.ToInt32(buf[7]) * 256 + Convert.ToInt32(buf[6]);
+                batcount = buf[7] * 256 + buf[6];
                 //显示出来
                 CChangeControl.ChangeTextbox(txtBatCount, batcount.ToString());
                 // Read success for the 0x81 / 0x1A reply. The count is little-endian: buf[6]=0x2C
@@ -160,8 +160,8 @@ namespace PRIDENO.WinFormApp
             CReceiveState.ReceiveState读取26内容 = EReceiveState.数据未收到;     //置位
             CReceiveState.ReceiveState写入序列号 = EReceiveState.数据未收到;     //置位
 
-            string strChangPortName1 = IniFileHelper.ReadValue("SerialPortInfo", "串口1", FrmSerialPortSet.inifilePath);
-            string strChangPortName2 = IniFileHelper.ReadValue("SerialPortInfo", "波特率1", FrmSerialPortSet.inifilePath);
+            string strPortName = IniFileHelper.ReadValue("SerialPortInfo", "串口1", FrmSerialPortSet.inifilePath);
+            string strBaudRate = IniFileHelper.ReadValue("SerialPortInfo", "波特率1", FrmSerialPortSet.inifilePath);
             if (System.IO.Ports.SerialPort.GetPortNames().Length <= 0)
             {
                 MessageBox.Show("在您的计算机里没有发现串口！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -172,15 +172,15 @@ namespace PRIDENO.WinFormApp
             {
                 // The port name and baud rate come from the ini file. Convert.ToInt32 throws if
                 // the baud entry is not numeric.
-                if (!SerialHelper.InitialSerialPort(frmmain.sPortRS232, strChangPortName1, Convert.ToInt32(strChangPortName2)))
+                if (!SerialHelper.InitialSerialPort(frmmain.sPortRS232, strPortName, Convert.ToInt32(strBaudRate)))
                 {
-                    CChangeControl.MsgboxInUI(this, " 串口" + strChangPortName1 + "打开失败！", MsgboxType.Warning);
+                    CChangeControl.MsgboxInUI(this, " 串口" + strPortName + "打开失败！", MsgboxType.Warning);
                     tstripLbl.Text = "串口未打开！";
                     return;
                 }
                 else
                 {
-                    tstripLbl.Text = strChangPortName1 + "已打开";
+                    tstripLbl.Text = strPortName + "已打开";
                     //判断sPortRS232_DataReceived中返回1
                     frmmain.sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS232_DataReceived);
                     // Loading the dialog only reads the current value. Writing starts from the
@@ -237,15 +237,14 @@ namespace PRIDENO.WinFormApp
             writeParamFlag = 1;
             write26DataFlag = 0;
             readParamFlag = 0;
-            readParamFlag = 0;
             // The value goes low byte first. For example, 300 becomes "012C" and is sent as "2C
             // 01"; the check above keeps it within two bytes.
             strSendBatCount = count.ToString("X4").Substring(2, 2) + " " + count.ToString("X4").Substring(0, 2);
             // The checksum is 0x22 plus both value bytes. For 300: 0x22+0x2C+0x01 = 0x4F.
-            int checktemp = 0x22 + Convert.ToInt32(strSendBatCount.Substring(0, 2), 16) + Convert.ToInt32(strSendBatCount.Substring(3, 2), 16);
+            int checkSum = 0x22 + Convert.ToInt32(strSendBatCount.Substring(0, 2), 16) + Convert.ToInt32(strSendBatCount.Substring(3, 2), 16);
             // Only the low byte of the checksum is sent. "004F" yields "4F", giving AA 55 06 00 1A
             // 02 2C 01 4F.
-            strSendData = "AA 55 06 00 1A 02 " + strSendBatCount + " " + checktemp.ToString("X4").Substring(2, 2);            
+            strSendData = "AA 55 06 00 1A 02 " + strSendBatCount + " " + checkSum.ToString("X4").Substring(2, 2);            
 
             thAutoTest = new Thread(AutoTest);
             thAutoTest.IsBackground = true;

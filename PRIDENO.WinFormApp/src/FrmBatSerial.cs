@@ -229,22 +229,22 @@ namespace PRIDENO.WinFormApp
 
             // Characters outside ASCII become '?' here, so the check below counts encoded bytes
             // rather than what was typed.
-            byte[] stirngValues = Encoding.ASCII.GetBytes(txtBatSerial.Text);
+            byte[] serialBytes = Encoding.ASCII.GetBytes(txtBatSerial.Text);
             string serialFrame = null;
             // 46 is 0x06+0x00+0x18+0x10, the header bytes after AA 55, so the checksum covers
             // header and data. For sixteen 'A' characters the sum is 46+16*65=1086=0x043E, and the
             // frame ends in "3E".
-            int xChk=46;
-            if (stirngValues.Length != 16)
+            int checkSum=46;
+            if (serialBytes.Length != 16)
             {
                 CChangeControl.MsgboxInUI(this, "请输入16个字符！", MsgboxType.Error);
                 txtBatSerial.Focus();
                 return;
             }
-            for (int i = 0; i < stirngValues.Length; i++)
+            for (int i = 0; i < serialBytes.Length; i++)
             {
-                int iValue = stirngValues[i];
-                xChk += iValue;
+                int iValue = serialBytes[i];
+                checkSum += iValue;
                 // Printable ASCII is 0x20 or above, so each value gives two lowercase hex digits.
                 serialFrame += Convert.ToString(iValue, 16) + " ";
             }
@@ -258,10 +258,9 @@ namespace PRIDENO.WinFormApp
             writeParamFlag = 1;
             write24DataFlag = 0;
             readParamFlag = 0;
-            readParamFlag = 0;
 
             // Substring(2,2) of the 4-digit hex sum keeps only the low byte as the checksum.
-            strSendSerialData = "AA 55 06 00 18 10" + serialFrame + xChk.ToString("X4").Substring(2, 2);
+            strSendSerialData = "AA 55 06 00 18 10" + serialFrame + checkSum.ToString("X4").Substring(2, 2);
             thAutoTest = new Thread(AutoTest);
             thAutoTest.IsBackground = true;
             thAutoTest.Start();

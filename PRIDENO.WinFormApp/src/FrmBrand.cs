@@ -42,8 +42,8 @@ namespace PRIDENO.WinFormApp
             CReceiveState.ReceiveStateReadBrand = EReceiveState.数据未收到;
             CReceiveState.ReceiveStateWriteBrand = EReceiveState.数据未收到;
 
-            string strChangPortName1 = IniFileHelper.ReadValue("SerialPortInfo", "串口1", FrmSerialPortSet.inifilePath);
-            string strChangPortName2 = IniFileHelper.ReadValue("SerialPortInfo", "波特率1", FrmSerialPortSet.inifilePath);
+            string strPortName = IniFileHelper.ReadValue("SerialPortInfo", "串口1", FrmSerialPortSet.inifilePath);
+            string strBaudRate = IniFileHelper.ReadValue("SerialPortInfo", "波特率1", FrmSerialPortSet.inifilePath);
 
             if (SerialPort.GetPortNames().Length <= 0)
             {
@@ -52,15 +52,15 @@ namespace PRIDENO.WinFormApp
                 return;
             }
 
-            if (!SerialHelper.InitialSerialPort(frmmain.sPortRS232, strChangPortName1, Convert.ToInt32(strChangPortName2)))
+            if (!SerialHelper.InitialSerialPort(frmmain.sPortRS232, strPortName, Convert.ToInt32(strBaudRate)))
             {
-                CChangeControl.MsgboxInUI(this, " 串口" + strChangPortName1 + "打开失败！", MsgboxType.Warning);
+                CChangeControl.MsgboxInUI(this, " 串口" + strPortName + "打开失败！", MsgboxType.Warning);
                 tstripLbl.Text = "串口未打开！";
                 return;
             }
             else
             {
-                tstripLbl.Text = strChangPortName1 + "已打开";
+                tstripLbl.Text = strPortName + "已打开";
                 //判断sPortRS232_DataReceived中返回1
                 frmmain.sPortRS232.DataReceived += new SerialDataReceivedEventHandler(sPortRS232_DataReceived);
                 readParamFlag = 1;
@@ -175,7 +175,7 @@ namespace PRIDENO.WinFormApp
             {
                 // Read reply 0x81 with address 0x1C and length 1. buf[6] holds the brand code.
                 //获取品牌代码
-                brandCode = Convert.ToInt32(buf[6]);
+                brandCode = buf[6];
                 CReceiveState.ReceiveStateReadBrand = EReceiveState.数据收到;    //在别的类中用它来判断终端是否产生响应
                 readBrandDataFlag = 1;
                 return;
@@ -218,7 +218,7 @@ namespace PRIDENO.WinFormApp
             }
 
             // The checksum base for the 0x1C write frame. The brand code is added to it below.
-            int checktemp = 0x23;
+            int checkSum = 0x23;
             // A read still retrying is stopped so that only the new thread uses the port.
             if (thAutoTest != null)
                 thAutoTest.Abort();
@@ -228,11 +228,11 @@ namespace PRIDENO.WinFormApp
 
             // The combobox index is sent as the brand code, so the order of the items in the
             // designer must match the device codes and GetControllerBrand.
-            string strSendSerialNumber = cmbBrand.SelectedIndex.ToString("X2");
+            string strSendBrand = cmbBrand.SelectedIndex.ToString("X2");
 
             // For index 2: 0x23+2 = 0x25, and "0025".Substring(2,2) gives "25".
-            checktemp += cmbBrand.SelectedIndex;
-            strSendSerialData = "AA 55 06 00 1C 01" + strSendSerialNumber + checktemp.ToString("X4").Substring(2, 2);
+            checkSum += cmbBrand.SelectedIndex;
+            strSendSerialData = "AA 55 06 00 1C 01" + strSendBrand + checkSum.ToString("X4").Substring(2, 2);
 
             thAutoTest = new Thread(AutoTest);
             thAutoTest.IsBackground = true;

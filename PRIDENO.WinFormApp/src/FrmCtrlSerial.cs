@@ -164,21 +164,21 @@ namespace PRIDENO.WinFormApp
                 }
             }
 
-            byte[] stirngValues = Encoding.ASCII.GetBytes(txtCtrlSerial.Text);
+            byte[] serialBytes = Encoding.ASCII.GetBytes(txtCtrlSerial.Text);
             string serialFrame = null;
             // The header sum 0x06+0x00+0x19+0x10 = 0x2F; the low byte of it plus the 16 codes is
             // the checksum.
-            int xChk = 0x06 + 0x00 + 0x19 + 0x10;
-            if (stirngValues.Length != 16)
+            int checkSum = 0x06 + 0x00 + 0x19 + 0x10;
+            if (serialBytes.Length != 16)
             {
                 CChangeControl.MsgboxInUI(this, "请输入16个字符！", MsgboxType.Error);
                 txtCtrlSerial.Focus();
                 return;
             }
-            for (int i = 0; i < stirngValues.Length; i++)
+            for (int i = 0; i < serialBytes.Length; i++)
             {
-                xChk += stirngValues[i];
-                serialFrame += stirngValues[i].ToString("X2") + " ";
+                checkSum += serialBytes[i];
+                serialFrame += serialBytes[i].ToString("X2") + " ";
             }
 
             if (thAutoTest != null)
@@ -189,7 +189,7 @@ namespace PRIDENO.WinFormApp
             write25DataFlag = 0;
             readParamFlag = 0;
 
-            strSendSerialData = "AA 55 06 00 19 10 " + serialFrame + xChk.ToString("X4").Substring(2, 2);
+            strSendSerialData = "AA 55 06 00 19 10 " + serialFrame + checkSum.ToString("X4").Substring(2, 2);
             thAutoTest = new Thread(AutoTest);
             thAutoTest.IsBackground = true;
             thAutoTest.Start();
