@@ -3,7 +3,7 @@
  * own OleDbConnection, runs one text command with a 10-second timeout, and returns a row count, a
  * filled DataTable or a success flag. InsertData and the two-argument SelectData take the caller's
  * connection string. DeleteData, UpdateData, the parameterized SelectData and ExecByTrans always
- * use the fixed strCoon database. The three Creat* methods share one pattern: create the .mdb
+ * use the fixed strConn database. The three Creat* methods share one pattern: create the .mdb
  * through ADOX if it is missing, ask CheckTable whether the table exists, and only if not hand a
  * column list to CreateAccessTable, which builds the table and makes 编号 an auto-increment primary
  * key.
@@ -18,28 +18,28 @@ using System.IO;
 namespace PRIDENO.WinformApplication.Methods
 {
     /// <summary>
-    /// Holds no state besides the strCoon connection string, so each call stands alone and the
+    /// Holds no state besides the strConn connection string, so each call stands alone and the
     /// methods may be called in any order once the target table exists.
     /// </summary>
     public static class AccessHelper
     {
         //定义模块级变量
-        private static string strCoon = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=|DataDirectory|\bin\Debug\Files\20160510.mdb";
+        private static string strConn = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=|DataDirectory|\bin\Debug\Files\20160510.mdb";
 
         /// <summary>
         /// 实现添加数据操作
         /// </summary>
         /// <param name="strCmd">SQL语句</param>
         /// <returns>影响条目数，失败则返回-1</returns>
-        public static int InsertData(string strCoon, string strCmd)
+        public static int InsertData(string strConn, string strCmd)
         {
             // -1 stays only when the connection is not open after Open. Open and ExecuteNonQuery
             // report failures by throwing, and this overload lets those exceptions reach the
             // caller.
             int result = -1;
-            // The parameter strCoon hides the static field of the same name, so the caller's
+            // The parameter strConn hides the static field of the same name, so the caller's
             // database is used here, not the fixed one.
-            using (OleDbConnection conn = new OleDbConnection(strCoon))
+            using (OleDbConnection conn = new OleDbConnection(strConn))
             {
                 conn.Open();
                 if (conn.State == ConnectionState.Open)
@@ -103,9 +103,9 @@ namespace PRIDENO.WinformApplication.Methods
         public static int DeleteData(string strCmd)
         {
             int result = -1;
-            // Uses the static strCoon, so deletes always go to the fixed database file, whatever
+            // Uses the static strConn, so deletes always go to the fixed database file, whatever
             // path InsertData was given.
-            using (OleDbConnection conn = new OleDbConnection(strCoon))
+            using (OleDbConnection conn = new OleDbConnection(strConn))
             {
                 conn.Open();
                 if (conn.State == ConnectionState.Open)
@@ -130,7 +130,7 @@ namespace PRIDENO.WinformApplication.Methods
         public static int DeleteData(string strCmd, OleDbParameter[] paras)
         {
             int result = -1;
-            using (OleDbConnection conn = new OleDbConnection(strCoon))
+            using (OleDbConnection conn = new OleDbConnection(strConn))
             {
                 conn.Open();
                 if (conn.State == ConnectionState.Open)
@@ -157,8 +157,8 @@ namespace PRIDENO.WinformApplication.Methods
         public static int UpdateData(string strCmd)
         {
             int result = -1;
-            // Targets the fixed strCoon database, like DeleteData.
-            using (OleDbConnection conn = new OleDbConnection(strCoon))
+            // Targets the fixed strConn database, like DeleteData.
+            using (OleDbConnection conn = new OleDbConnection(strConn))
             {
                 conn.Open();
                 if (conn.State == ConnectionState.Open)
@@ -183,7 +183,7 @@ namespace PRIDENO.WinformApplication.Methods
         public static int UpdateData(string strCmd, OleDbParameter[] paras)
         {
             int result = -1;
-            using (OleDbConnection conn = new OleDbConnection(strCoon))
+            using (OleDbConnection conn = new OleDbConnection(strConn))
             {
                 conn.Open();
                 if (conn.State == ConnectionState.Open)
@@ -205,14 +205,14 @@ namespace PRIDENO.WinformApplication.Methods
         /// <summary>
         /// 实现查询数据操作
         /// </summary>
-        /// <param name="strCoon">查询字符串</param>
+        /// <param name="strConn">查询字符串</param>
         /// <param name="strCmd">SQL语句</param>
         /// <returns>返回结果集</returns>
-        public static DataTable SelectData(string strCoon, string strCmd)
+        public static DataTable SelectData(string strConn, string strCmd)
         {
             DataTable dt = new DataTable();
             // Uses the caller's connection string, as the first InsertData overload does.
-            using (OleDbConnection conn = new OleDbConnection(strCoon))
+            using (OleDbConnection conn = new OleDbConnection(strConn))
             {
                 conn.Open();
                 if (conn.State == ConnectionState.Open)
@@ -223,12 +223,12 @@ namespace PRIDENO.WinformApplication.Methods
                     cmd.CommandText = strCmd;
                     cmd.CommandTimeout = 10;
                     //实例化适配器
-                    OleDbDataAdapter adatper = new OleDbDataAdapter(cmd);
+                    OleDbDataAdapter adapter = new OleDbDataAdapter(cmd);
                     // Fill builds the DataTable columns from the result schema and adds one row per
                     // record, so a query matching nothing returns a table with columns but zero rows.
                     // Because the connection is already open, Fill leaves it open until the using
                     // block closes it.
-                    adatper.Fill(dt);
+                    adapter.Fill(dt);
                     cmd.ExecuteNonQuery();
                 }
             }
@@ -244,9 +244,9 @@ namespace PRIDENO.WinformApplication.Methods
         public static DataTable SelectData(string strCmd, OleDbParameter[] paras)
         {
             DataTable dt = new DataTable();
-            // Reads from the fixed strCoon database, while the two-argument overload reads from a
+            // Reads from the fixed strConn database, while the two-argument overload reads from a
             // caller-supplied one.
-            using (OleDbConnection conn = new OleDbConnection(strCoon))
+            using (OleDbConnection conn = new OleDbConnection(strConn))
             {
                 conn.Open();
                 if (conn.State == ConnectionState.Open)
@@ -260,8 +260,8 @@ namespace PRIDENO.WinformApplication.Methods
                     cmd.Parameters.AddRange(paras);
                     cmd.CommandTimeout = 10;
                     //实例化适配器
-                    OleDbDataAdapter adatper = new OleDbDataAdapter(cmd);
-                    adatper.Fill(dt);
+                    OleDbDataAdapter adapter = new OleDbDataAdapter(cmd);
+                    adapter.Fill(dt);
                     cmd.ExecuteNonQuery();
                 }
             }
@@ -276,7 +276,7 @@ namespace PRIDENO.WinformApplication.Methods
         public static bool ExecByTrans(List<string> strSql)
         {
             bool result = false;
-            OleDbConnection conn = new OleDbConnection(strCoon);
+            OleDbConnection conn = new OleDbConnection(strConn);
             conn.Open();
             if (conn.State == ConnectionState.Open)
             {
@@ -483,8 +483,8 @@ namespace PRIDENO.WinformApplication.Methods
         /// </summary>
         /// <param name="filePath">文件路径</param>
         /// <param name="tableName">表名</param>
-        /// <param name="colums">字段，需新建</param>
-        public static void CreateAccessTable(string filePath, string tableName, params ADOX.Column[] colums)
+        /// <param name="columns">字段，需新建</param>
+        public static void CreateAccessTable(string filePath, string tableName, params ADOX.Column[] columns)
         {
             // The same Catalog object is used both to create a missing file and, once
             // ActiveConnection is set, to append the new table.
@@ -518,7 +518,7 @@ namespace PRIDENO.WinformApplication.Methods
             tableNew.Name = tableName;
 
             //添加字段
-            foreach (var item in colums)
+            foreach (var item in columns)
             {
                 // Columns are appended in argument order, and that order becomes the column order
                 // of the new table.
@@ -543,7 +543,7 @@ namespace PRIDENO.WinformApplication.Methods
             // columns and the key in one step.
             catalog.Tables.Append(tableNew);
             // Only the ADODB connection is closed here; the table now exists for OLE DB
-            // connections such as the one built from strCoon.
+            // connections such as the one built from strConn.
             cnn.Close();
         }
 

@@ -92,25 +92,25 @@ namespace PRIDENO.WinformApplication.Methods
         public static List<string> ReadSections(string strFilePath)
         {
 
-            List<string> nop = new List<string>();
-            byte[] rep = new byte[65536];
+            List<string> names = new List<string>();
+            byte[] buffer = new byte[65536];
             // With a null section the API fills the buffer with section names, each ending in a
             // zero byte. The returned length excludes the final terminator, so the loop below
             // never reads it.
-            uint buffLen = GetPrivateProfileStringA(null, null, null, rep, (uint)rep.Length, strFilePath);
+            uint buffLen = GetPrivateProfileStringA(null, null, null, buffer, (uint)buffer.Length, strFilePath);
             int start = 0;
             for (int i = 0; i < buffLen; i++)
             {
-                if (rep[i] == 0)
+                if (buffer[i] == 0)
                 {
                     // Each zero byte closes one name, decoded with the system ANSI code page. For
                     // example, the bytes "A\0BC\0" give "A" and "BC".
-                    nop.Add(Encoding.Default.GetString(rep, start, i - start));
+                    names.Add(Encoding.Default.GetString(buffer, start, i - start));
                     start = i + 1;
                 }
             }
 
-            return nop;
+            return names;
         }
 
 
@@ -118,22 +118,22 @@ namespace PRIDENO.WinformApplication.Methods
         public static List<string> ReadSingleSection(string Section, string iniFilename)
         {
 
-            List<string> nop = new List<string>();
-            byte[] rep = new byte[65536];
+            List<string> names = new List<string>();
+            byte[] buffer = new byte[65536];
             // With a section but a null key, the API returns that section's key names in the same
             // null-separated form.
-            uint buffLen = GetPrivateProfileStringA(Section, null, null, rep, (uint)rep.Length, iniFilename);
+            uint buffLen = GetPrivateProfileStringA(Section, null, null, buffer, (uint)buffer.Length, iniFilename);
             int start = 0;
             for (int i = 0; i < buffLen; i++)
             {
-                if (rep[i] == 0)
+                if (buffer[i] == 0)
                 {
-                    nop.Add(Encoding.Default.GetString(rep, start, i - start));
+                    names.Add(Encoding.Default.GetString(buffer, start, i - start));
                     start = i + 1;
                 }
             }
 
-            return nop;
+            return names;
         }
     }
 }

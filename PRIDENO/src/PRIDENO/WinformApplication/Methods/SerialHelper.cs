@@ -17,7 +17,7 @@ namespace PRIDENO.WinformApplication.Methods
         /// 串口名称
         /// 波特率
         /// true/false
-        public static bool InitialSerialPort(SerialPort sp, string portName, int baundRate)
+        public static bool InitialSerialPort(SerialPort sp, string portName, int baudRate)
 {
             try
             {
@@ -25,7 +25,7 @@ namespace PRIDENO.WinformApplication.Methods
                 if(sp.IsOpen){ sp.Close();}
                 // The port is closed first because PortName cannot be changed while the port is
                 // open. Any failure, such as a missing or busy port, returns false.
-                sp.BaudRate = baundRate;
+                sp.BaudRate = baudRate;
                 sp.PortName = portName;
                 sp.Parity = Parity.None;
                 sp.Open();
