@@ -1,4 +1,4 @@
-# Stand-in for the RS232 line to the controller; sourced by start.sh and tests/run.sh.
+# Stand-in for the RS232 line to the controller; sourced by run.sh.
 # A socat pair of pseudo-terminals: PRIDENO_PORT (default /dev/ttyUSB0) is the program's port,
 # PRIDENO_CONTROLLER (default /tmp/pty-controller) the other end, free for whoever plays the
 # controller. Builds the LD_PRELOAD shim that lets Mono open a pty and exports LD_PRELOAD for it.
